@@ -1,0 +1,20 @@
+using GALDETRO.Core.Architecture;
+using GALDETRO.Core.GameData;
+using GALDETRO.Core.Gameplay.Model;
+using GALDETRO.Core.PlayerData;
+using UnityEngine;
+
+namespace GALDETRO.Core.Gameplay.Controller
+{
+    public class CapeBuffLoader : MonoBehaviour
+    {
+        public void Awake()
+        {
+            PlayerOwnedObject capeOwned = PlayerDataManager.Instance.CapeProgress.Data.CurrentObject;
+            CapePrototype prototype = CapesManager.Instance.GetPrototype(capeOwned.ObjectId);
+            Buff[] buffs = prototype.Levels.GetLevelInfo(capeOwned.ObjectLevel).Buffs;
+            MonoBehaviourSingleton<IGameplayEntry>.Instance.Model.BuffCollection.AddBuff(buffs, false);
+        }
+        
+    }
+}

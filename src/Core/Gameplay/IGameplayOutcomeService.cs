@@ -1,0 +1,10 @@
+namespace GALDETRO.Core.Gameplay
+{
+    /// <summary>
+    /// Gives access to the outcome recorder.
+    /// </summary>
+    public interface IGameplayOutcomeService
+    {
+        IGameplayOutcomeRecorder Recorder {get;}
+    }
+}

@@ -1,0 +1,10 @@
+namespace GALDETRO.Core.Gameplay.Model
+{
+    /// <summary>
+    /// Where a span sits compared with the view.
+    /// </summary>
+    public enum HorizontalVisibilityState
+    {
+        CompleteLeft, Middle, CompleteRight
+    }
+}

@@ -1,0 +1,10 @@
+namespace GALDETRO.Core.Gameplay.RoadElement
+{
+    /// <summary>
+    /// Looks up segment data by id.
+    /// </summary>
+    public interface IRoadSegmentDataManager
+    {
+        IRoadSegmentData GetRoadSegmentData(int roadSegmentId);
+    }
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GALDETRO.Core.PlayerData;
+using GALDETRO.Core.GameData;
+using GALDETRO.Core.HelperComponent;
+using GALDETRO.Core.Gameplay.Model;
+using GALDETRO.Core.Gameplay;
+
+namespace GALDETRO.Core.MainMenu
+{
+	/// <summary>
+	/// Shows one power-up's duration as text and as a bar width.
+	/// </summary>
+	public class CharacterPowerupDurationDisplayer : MonoBehaviour
+	{
+		[SerializeField]
+		private UISetWidthByPercentage widthSetter;
+
+		[SerializeField]
+		private Text textValue;
+
+		[SerializeField]
+		private float minDuration;
+
+		[SerializeField]
+		private float maxDuration;
+
+		[SerializeField]
+		private BuffProperty buffProperty;
+
+		public void SetContentForCharacter (int characterId)
+		{
+			var characterLevel = CharactersManager.Instance.GetPrototype(characterId).Levels;
+
+			var levelId = PlayerDataManager.Instance.CharacterProgress.Data.GetPlayerFakedOwnedObject(characterId, new PlayerOwnedObject(){ ObjectLevel = 0 }).ObjectLevel;
+			var duration = characterLevel.GetLevelInfo(levelId).GetPowerupBuffValue(buffProperty);
+
+			textValue.text = string.Format("{0:0.00}s", duration);
+
+			// The bar is duration divided by the span, with no offset by minDuration. With a span
+			// of 5 to 15, a duration of 5 fills 50%. If maxDuration equals minDuration, the
+			// division is by zero.
+			widthSetter.CurrentPercentage = duration / (maxDuration - minDuration);
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using GALDETRO.Core.PlayerData;
+using GALDETRO.Core.Architecture;
+
+namespace GALDETRO.Core.MainMenu
+{
+	/// <summary>
+	/// Counts new unlocks toward quests: pets add to GetPet, while capes and weapons add to
+	/// GetEquiqments.
+	/// </summary>
+	public class QuestUpdaterAgentGetPetEquipments : MonoBehaviour
+	{
+		public void Awake ()
+		{
+			// Subscriptions are never removed, so this object has to live as long as the player
+			// data.
+			PlayerDataManager.Instance.PetProgress.Data.UnlockedNewObject += Data_UnlockedNewObject;
+			PlayerDataManager.Instance.CapeProgress.Data.UnlockedNewObject += Data_UnlockedNewObject1;
+			PlayerDataManager.Instance.WeaponProgress.Data.UnlockedNewObject += Data_UnlockedNewObject2;
+		}
+
+		void Data_UnlockedNewObject2 (PlayerOwnedObject obj)
+		{
+			// Every unlock adds 1 to the criterion value, whatever the object is.
+			MonoBehaviourSingleton<ApplicationEntry>.Instance.Service.QuestUpdater.UpdateCriterionValue(QuestCriterion.GetEquiqments , 1, true);
+
+		}
+
+		void Data_UnlockedNewObject1 (PlayerOwnedObject obj)
+		{
+			MonoBehaviourSingleton<ApplicationEntry>.Instance.Service.QuestUpdater.UpdateCriterionValue(QuestCriterion.GetEquiqments , 1, true);
+		}
+
+		void Data_UnlockedNewObject (PlayerOwnedObject obj)
+		{
+			MonoBehaviourSingleton<ApplicationEntry>.Instance.Service.QuestUpdater.UpdateCriterionValue(QuestCriterion.GetPet , 1, true);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LoadAllElementAndSegment : MonoBehaviour 
+{
+
+	void Start () 
+	{
+	
+	}
+	
+	void Update () 
+	{
+	
+	}
+}

@@ -1,0 +1,8 @@
+namespace Spine {
+	/// <summary>
+	/// Something that is updated by calling Update.
+	/// </summary>
+	public interface IUpdatable {
+		void Update ();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace GALDETRO.Test
+{
+    /// <summary>
+    /// Has no members; attaching it adds no behaviour of its own.
+    /// </summary>
+    public class LoadAnimationClipFromAnimationController : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using GALDETRO.Core;
+using GALDETRO.Core.Architecture;
+using UnityEngine;
+
+namespace GALDETRO.Test
+{
+    public class QuestCompletedNotification_Test : MonoBehaviour
+    {
+        public void Awake()
+        {
+            // Subscribes on Awake, so each instance of this component logs every completed quest.
+            MonoBehaviourSingleton<ApplicationEntry>.Instance.Service.QuestUpdater.QuestCompleted += QuestUpdater_QuestCompleted;
+        }
+
+        private void QuestUpdater_QuestCompleted(IQuest quest)
+        {
+            Debug.Log(string.Format("Completed quest {0}", quest.QuestName));
+        }
+    }
+}
