@@ -105,7 +105,7 @@ namespace GALDETRO.Core.Collision
 
 		private static ISimpleCollisionLayerManager CreateAsset()
 		{
-			return null;
+			return CreateInstance<SimpleCollisionLayerManager> ();
 		}
 
 		private static ISimpleCollisionLayerManager LoadAsset()

@@ -1,0 +1,4 @@
+namespace GALDETRO.Core.Unity.Architecture
+{
+    // The Unity-side architecture namespace that the collision components import.
+}

@@ -1,0 +1,195 @@
+// Stand-in for Unity's small runtime types (UnityEngine): Time, Debug, Application, Resources,
+// coroutine yield instructions and the inspector attributes. Only what the game calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float timeScale = 1f;
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float time { get; private set; }
+        public static int frameCount { get; private set; }
+
+        internal static void Advance(float frameDuration)
+        {
+            frameCount++;
+            unscaledDeltaTime = frameDuration;
+            deltaTime = frameDuration * timeScale;
+            time += deltaTime;
+        }
+
+        internal static void Reset()
+        {
+            timeScale = 1f;
+            deltaTime = unscaledDeltaTime = time = 0f;
+            frameCount = 0;
+        }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            Console.WriteLine(message);
+        }
+
+        public static void Log(object message, Object context)
+        {
+            Console.WriteLine(message);
+        }
+
+        public static void LogWarning(object message)
+        {
+            Console.WriteLine("Warning: " + message);
+        }
+
+        public static void LogError(object message)
+        {
+            Console.WriteLine("Error: " + message);
+        }
+
+        public static void LogException(Exception exception)
+        {
+            Console.WriteLine(exception.GetType().Name + ": " + exception.Message);
+        }
+    }
+
+    public static class Application
+    {
+        public static string persistentDataPath
+        {
+            get
+            {
+                Directory.CreateDirectory(Engine.PersistentDataPath);
+                return Engine.PersistentDataPath;
+            }
+        }
+    }
+
+    public static class Resources
+    {
+        public static T Load<T>(string path) where T : Object
+        {
+            return Engine.LoadAsset(path) as T;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        public TextAsset(string text)
+        {
+            this.text = text;
+        }
+
+        public string text { get; private set; }
+    }
+
+    public class YieldInstruction
+    {
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly MonoBehaviour owner;
+        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal bool done;
+        internal object waiting;
+        internal int frame;
+        internal float resumeTime;
+
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            this.owner = owner;
+            stack.Push(routine);
+        }
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            this.seconds = seconds;
+        }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeField : Attribute
+    {
+    }
+
+    public abstract class PropertyAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class HeaderAttribute : PropertyAttribute
+    {
+        public HeaderAttribute(string header)
+        {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class SpaceAttribute : PropertyAttribute
+    {
+    }
+
+    public sealed class RangeAttribute : PropertyAttribute
+    {
+        public RangeAttribute(float min, float max)
+        {
+        }
+    }
+
+    public class TooltipAttribute : PropertyAttribute
+    {
+        public TooltipAttribute(string tooltip)
+        {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class ContextMenu : Attribute
+    {
+        public ContextMenu(string itemName)
+        {
+            menuItem = itemName;
+        }
+
+        public readonly string menuItem;
+    }
+
+    public sealed class CreateAssetMenuAttribute : Attribute
+    {
+        public string fileName { get; set; }
+        public string menuName { get; set; }
+        public int order { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public RequireComponent(Type type)
+        {
+        }
+    }
+
+    public sealed class DisallowMultipleComponent : Attribute
+    {
+    }
+
+    public sealed class ExecuteInEditMode : Attribute
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's UI (UnityEngine.UI): components that only hold the values set on them.
+namespace UnityEngine.UI
+{
+    public class Text : MonoBehaviour
+    {
+        public string text { get; set; }
+    }
+}
