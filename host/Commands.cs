@@ -67,7 +67,8 @@ namespace Host
                     break;
                 case "set":
                     Need(a, 4);
-                    SetMember(Get(a[0], a[1]), a[2], Join(a, 3));
+                    var text = Join(a, 3);
+                    SetMember(Get(a[0], a[1]), a[2], type => Parse(text, type));
                     break;
                 case "menu":
                     Need(a, 3);
@@ -83,13 +84,8 @@ namespace Host
                     break;
                 case "on":
                     Need(a, 6);
-                    var field = GetMember(Get(a[0], a[1]), a[2]) as UnityEventBase;
-                    if (field == null)
-                        throw new CommandError(a[2] + " is not an event");
-                    var target = Get(a[3], a[4]);
-                    if (target.GetType().GetMethod(a[5]) == null)
-                        throw new CommandError("no public method " + a[5] + " on " + a[4]);
-                    field.AddPersistentListener(target, a[5], a.Length > 6 ? Join(a, 6) : null);
+                    var target = a[4] == "GameObject" ? (UnityEngine.Object)Find(a[3]) : Get(a[3], a[4]);
+                    AddListener(GetMember(Get(a[0], a[1]), a[2]), target, a[5], a.Length > 6 ? Join(a, 6) : null);
                     break;
                 case "active":
                     Need(a, 2);
@@ -189,19 +185,19 @@ namespace Host
             return member is FieldInfo f ? f.GetValue(owner) : ((PropertyInfo)member).GetValue(owner);
         }
 
-        private static void SetValue(object owner, string name, string text, object value)
+        private static void SetValue(object owner, string name, Func<Type, object> value)
         {
             int index;
             if (owner is IList list && int.TryParse(name, out index))
             {
-                list[index] = text == null ? value : Parse(text, owner.GetType().IsArray ? owner.GetType().GetElementType() : owner.GetType().GetGenericArguments()[0]);
+                list[index] = value(owner.GetType().IsArray ? owner.GetType().GetElementType() : owner.GetType().GetGenericArguments()[0]);
                 return;
             }
             var member = FindMember(owner.GetType(), name);
             if (member is FieldInfo f)
-                f.SetValue(owner, text == null ? value : Parse(text, f.FieldType));
+                f.SetValue(owner, value(f.FieldType));
             else
-                ((PropertyInfo)member).SetValue(owner, text == null ? value : Parse(text, ((PropertyInfo)member).PropertyType));
+                ((PropertyInfo)member).SetValue(owner, value(((PropertyInfo)member).PropertyType));
         }
 
         /// <summary>Reads a member; a dotted name such as "tag.tagsMask" or "groups.0.name" goes into nested objects.</summary>
@@ -212,16 +208,37 @@ namespace Host
             return owner;
         }
 
-        /// <summary>Sets a member, then writes each nested value back to its owner, as structs need.</summary>
-        private static void SetMember(object owner, string path, string text)
+        /// <summary>Sets a member as the inspector does; a dotted name reaches into nested objects, and each is written back to its owner, as structs need.</summary>
+        public static void SetMember(object owner, string path, object value)
+        {
+            SetMember(owner, path, type => value);
+        }
+
+        private static void SetMember(object owner, string path, Func<Type, object> value)
         {
             var names = path.Split('.');
             var owners = new List<object> { owner };
             for (var i = 0; i < names.Length - 1; i++)
                 owners.Add(GetValue(owners[i], names[i]));
-            SetValue(owners[names.Length - 1], names[names.Length - 1], text, null);
+            SetValue(owners[names.Length - 1], names[names.Length - 1], value);
             for (var i = names.Length - 2; i >= 0; i--)
-                SetValue(owners[i], names[i], null, owners[i + 1]);
+                SetValue(owners[i], names[i], type => owners[i + 1]);
+        }
+
+        /// <summary>Wires a UnityEvent, or a new last step of an OrderedEventDispatcher, to a public method.</summary>
+        public static void AddListener(object eventField, UnityEngine.Object target, string method, string argument)
+        {
+            if (!(eventField is UnityEventBase unityEvent))
+            {
+                var steps = eventField?.GetType().GetFields(Members).Select(f => f.GetValue(eventField)).OfType<List<UnityEvent>>().FirstOrDefault();
+                if (steps == null)
+                    throw new CommandError("not an event");
+                steps.Add(new UnityEvent());
+                unityEvent = steps[steps.Count - 1];
+            }
+            if (target.GetType().GetMethod(method) == null)
+                throw new CommandError("no public method " + method + " on " + target.GetType().Name);
+            unityEvent.AddPersistentListener(target, method, argument);
         }
 
         private static void Menu(Component component, string label)

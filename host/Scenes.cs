@@ -1,7 +1,13 @@
 // Builds each scene as Unity would load it from its scene file: GameObjects, the game's
-// components and their inspector values.
+// components and their inspector values, then Awake as the objects come alive.
+using System.Collections.Generic;
+using GALDETRO.Core;
 using GALDETRO.Core.Collision;
+using GALDETRO.Core.MainMenu;
+using GALDETRO.Core.MainMenu.HelperComponent;
+using GALDETRO.Core.PlayerData;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Host
 {
@@ -10,13 +16,88 @@ namespace Host
         public static void Register()
         {
             Engine.RegisterScene("empty", () => { });
-            Engine.RegisterScene("menu", () => { });
+            Engine.RegisterScene("menu", BuildMenu);
             Engine.RegisterScene("gameplay", BuildGameplay);
+        }
+
+        private static void BuildMenu()
+        {
+            var entry = Root("ApplicationEntry");
+            var application = entry.AddComponent<ApplicationEntry>();
+            Set(application, "service.questUpdater", entry.AddComponent<QuestUpdater>());
+            Set(application, "service.playerFinance", entry.AddComponent<PlayerFinanceService>());
+            entry.AddComponent<EnergyGenerator>();
+
+            var popup = Child(entry, "MessagePopup", false).AddComponent<MessagePopup>();
+            Set(popup, "textTitle", Text(popup.gameObject, "Title"));
+            Set(popup, "textMessage", Text(popup.gameObject, "Message"));
+            Set(popup, "textOk", Text(popup.gameObject, "OkButton"));
+            Set(popup, "textCancel", Text(popup.gameObject, "CancelButton"));
+            Set(popup, "cancelButton", popup.transform.Find("CancelButton").gameObject);
+            Set(application, "service.messagePopup", popup);
+
+            var shop = Child(entry, "Shop", false).AddComponent<Shop>();
+            Set(shop, "tabPanels", new List<GameObject> { Child(shop.gameObject, "Gear", false), Child(shop.gameObject, "Diamond", false), Child(shop.gameObject, "Energy", false) });
+            Set(application, "service.shop", shop);
+
+            var dailyBonus = Root("DailyBonus");
+            var panel = Child(dailyBonus, "Panel", false);
+            panel.AddComponent<ClaimDailyBonus>();
+            var day = Child(panel, "Day1", true).AddComponent<DailyBonusDayUI>();
+            Set(day, "textDay", Text(day.gameObject, "Day"));
+            Set(day, "textValue", Text(day.gameObject, "Value"));
+            Set(day, "imageCurrency", Child(day.gameObject, "Currency", true).AddComponent<Image>());
+            Set(day, "checkedIcon", Child(day.gameObject, "CheckedIcon", false));
+            Set(day, "gearSprite", new Sprite { name = "Gear" });
+            Set(day, "diamondSprite", new Sprite { name = "Diamond" });
+            Set(day, "energySprite", new Sprite { name = "Energy" });
+            Commands.AddListener(Get(dailyBonus.AddComponent<DailyBonusTrigger>(), "onDailyBonus"), panel, "SetActive", "true");
+
+            Awake(entry, dailyBonus);
         }
 
         private static void BuildGameplay()
         {
-            new GameObject("SimpleCollisionSystemUpdater").AddComponent<SimpleCollisionSystemUpdater>();
+            var collisions = Root("SimpleCollisionSystemUpdater");
+            collisions.AddComponent<SimpleCollisionSystemUpdater>();
+            Awake(collisions);
+        }
+
+        /// <summary>A root object, inactive until Awake so that its components wake with their inspector values set.</summary>
+        private static GameObject Root(string name)
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            return go;
+        }
+
+        private static void Awake(params GameObject[] roots)
+        {
+            foreach (var root in roots)
+                root.SetActive(true);
+        }
+
+        private static GameObject Child(GameObject parent, string name, bool active)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            go.SetActive(active);
+            return go;
+        }
+
+        private static Text Text(GameObject parent, string name)
+        {
+            return Child(parent, name, true).AddComponent<Text>();
+        }
+
+        private static void Set(object target, string member, object value)
+        {
+            Commands.SetMember(target, member, value);
+        }
+
+        private static object Get(object target, string member)
+        {
+            return target.GetType().GetField(member, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
         }
     }
 }

@@ -89,6 +89,14 @@ namespace UnityEngine
         public string text { get; private set; }
     }
 
+    public class Sprite : Object
+    {
+    }
+
+    public class Texture2D : Object
+    {
+    }
+
     public class YieldInstruction
     {
     }
@@ -150,6 +158,10 @@ namespace UnityEngine
         public RangeAttribute(float min, float max)
         {
         }
+    }
+
+    public sealed class MultilineAttribute : PropertyAttribute
+    {
     }
 
     public class TooltipAttribute : PropertyAttribute

@@ -5,4 +5,13 @@ namespace UnityEngine.UI
     {
         public string text { get; set; }
     }
+
+    public class Image : MonoBehaviour
+    {
+        public Sprite sprite { get; set; }
+
+        public void SetNativeSize()
+        {
+        }
+    }
 }

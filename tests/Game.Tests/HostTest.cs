@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -17,14 +18,32 @@ namespace Game.Tests
         private readonly TextWriter console = Console.Out;
         private readonly StringWriter output = new StringWriter();
 
+        /// <summary>Static caches of the game that outlive a scene, as they outlive a play session.</summary>
+        private static readonly (Type, string)[] statics =
+        {
+            (typeof(GALDETRO.Core.PlayerData.PlayerDataManager), "instance"),
+            (typeof(GALDETRO.Core.MainMenu.DailyBonusDefinition), "instance"),
+            (typeof(GALDETRO.Core.MainMenu.DailyBonusTrigger), "checkedAlready"),
+            (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Loaded"),
+            (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Unloaded"),
+        };
+
         protected HostTest(string scene = "empty")
         {
-            Engine.Reset();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "galdetro-tests", Guid.NewGuid().ToString("N"));
+            Console.SetOut(output);
+            Restart(scene);
+        }
+
+        /// <summary>Starts the program again over the same data folder.</summary>
+        protected void Restart(string scene)
+        {
+            Engine.Reset();
+            foreach (var (type, field) in statics)
+                type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Assets.Register();
             Scenes.Register();
             Engine.LoadScene(scene);
-            Console.SetOut(output);
         }
 
         protected string Run(params string[] lines)

@@ -70,7 +70,7 @@ namespace GALDETRO.Core.PlayerData
         /// </summary>
         public void Refresh()
         {
-            RefreshDayNumber(new DateTime(LastDateTicks), DateTime.Now.Date);
+            RefreshDayNumber(new DateTime(LastDateTicks).Date, DateTime.Now.Date);
             LastDateTicks = DateTime.Now.Ticks;
         }
 

@@ -46,8 +46,7 @@ namespace GALDETRO.Core.PlayerData
                 {
                     instance = LoadAsset();
 
-                    // CreateAsset returns null, so if the resource is missing, instance stays null
-                    // and the Initialize call that follows throws.
+                    // Without the resource, a new asset with default progress assets is used.
                     if (instance == null)
                     {
                         instance = CreateAsset();
@@ -65,7 +64,18 @@ namespace GALDETRO.Core.PlayerData
 
         static PlayerDataManager CreateAsset()
         {
-            return null;
+            var asset = CreateInstance<PlayerDataManager>();
+            asset.characterProgress = CreateInstance<CharacterProgress>();
+            asset.petProgress = CreateInstance<PetProgress>();
+            asset.financeProgress = CreateInstance<FinanceProgress>();
+            asset.weaponProgress = CreateInstance<WeaponProgress>();
+            asset.capeProgress = CreateInstance<CapeProgress>();
+            asset.gameplayStatisticsProgress = CreateInstance<GameplayStatisticsProgress>();
+            asset.achievementProgress = CreateInstance<AchievementProgress>();
+            asset.dailyQuestProgress = CreateInstance<DailyQuestProgress>();
+            asset.gameSetting = CreateInstance<GameSetting>();
+            asset.dailyBonusProgress = CreateInstance<DailyBonusProgress>();
+            return asset;
         }
 
         static PlayerDataManager LoadAsset()

@@ -1,0 +1,7 @@
+namespace GALDETRO.Core
+{
+    public enum ShopTab
+    {
+        Gear, Diamond, Energy
+    }
+}
