@@ -18,6 +18,28 @@ namespace Host
             Engine.RegisterAsset(Data + "SimpleCollisionLayers", CollisionLayers());
             Engine.RegisterAsset(Data + "PlayerDataManager_ASSET", PlayerData());
             Engine.RegisterAsset(Data + "DailyBonusDefinition", DailyBonus());
+            Quest("CollectGears", "Collect {0} gears", "Gears collected: {0}", QuestCriterion.CollectGears, 100, -1, false, GameCurrency.Gear, 50);
+            Quest("RunDistance", "Run {0} m in one game", "Distance: {0}", QuestCriterion.RunDistance, 500, -1, true, GameCurrency.Diamond, 5);
+            Quest("ScoreWithCharacter1", "Score {0} with character 1", "Score: {0}", QuestCriterion.Score, 1000, 1, false, GameCurrency.Gear, 100);
+            Quest("GetPet", "Get a pet", "Pets: {0}", QuestCriterion.GetPet, 1, -1, false, GameCurrency.Diamond, 2);
+            Quest("GetEquipments", "Get {0} equipments", "Equipments: {0}", QuestCriterion.GetEquiqments, 2, -1, false, GameCurrency.Gear, 200);
+        }
+
+        /// <summary>Quests are registered under "Quests/NAME"; their saved state goes to the file "QuestNAME".</summary>
+        private static void Quest(string name, string questName, string description, QuestCriterion criterion, float required, int characterId, bool singleGame, GameCurrency currency, float reward)
+        {
+            var quest = ScriptableObject.CreateInstance<QuestScriptableObject>();
+            quest.name = "Quest" + name;
+            Commands.SetMember(quest, "questName", questName);
+            Commands.SetMember(quest, "description", description);
+            Commands.SetMember(quest, "questIcon", new Sprite { name = name });
+            Commands.SetMember(quest, "criterion", criterion);
+            Commands.SetMember(quest, "requiredCriterionValue", required);
+            Commands.SetMember(quest, "context.characterId", characterId);
+            Commands.SetMember(quest, "context.singleGame", singleGame);
+            Commands.SetMember(quest, "reward", new GameCost { Currency = currency, Value = reward });
+            quest.OnValidate();
+            Engine.RegisterAsset("Quests/" + name, quest);
         }
 
         /// <summary>Layers 0-2 are the ones the game reacts to; the player and green power collide with road elements.</summary>

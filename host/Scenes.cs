@@ -2,7 +2,10 @@
 // components and their inspector values, then Awake as the objects come alive.
 using System.Collections.Generic;
 using GALDETRO.Core;
+using GALDETRO.Core.Architecture;
+using GALDETRO.Core.HelperComponent;
 using GALDETRO.Core.Collision;
+using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.MainMenu;
 using GALDETRO.Core.MainMenu.HelperComponent;
 using GALDETRO.Core.PlayerData;
@@ -40,6 +43,36 @@ namespace Host
             Set(shop, "tabPanels", new List<GameObject> { Child(shop.gameObject, "Gear", false), Child(shop.gameObject, "Diamond", false), Child(shop.gameObject, "Energy", false) });
             Set(application, "service.shop", shop);
 
+            var hub = Child(entry, "GameNotificationHub", true).AddComponent<GameNotificationHub>();
+            var notification = Child(hub.gameObject, "Notification", false).AddComponent<MonoBehaviourGameNotification>();
+            Set(notification, "textMessage", Text(notification.gameObject, "Message"));
+            Set(notification, "imageIcon", Child(notification.gameObject, "Icon", true).AddComponent<Image>());
+            Set(application, "service.gameNotificationHub", hub);
+            entry.AddComponent<SaveQuestAfterFinishGameplay>();
+            entry.AddComponent<QuestUpdaterAgentGetPetEquipments>();
+            Set(entry.AddComponent<QuestCompletedNotifcationService>(), "notificationObject", notification);
+
+            var questList = Child(entry, "Quests", true).AddComponent<QuestList>();
+            var quests = new List<QuestScriptableObject>();
+            var rows = new List<QuestView>();
+            foreach (var name in new[] { "CollectGears", "RunDistance", "ScoreWithCharacter1", "GetPet", "GetEquipments" })
+            {
+                quests.Add(Resources.Load<QuestScriptableObject>("Quests/" + name));
+                var row = Child(questList.gameObject, name, true).AddComponent<QuestView>();
+                Set(row, "imageIcon", Child(row.gameObject, "Icon", true).AddComponent<Image>());
+                Set(row, "textName", Text(row.gameObject, "Name"));
+                Set(row, "textDescription", Text(row.gameObject, "Description"));
+                foreach (var button in new[] { "NotCompleted", "Completed", "Claimed" })
+                {
+                    var cost = Child(row.gameObject, button, true).AddComponent<UIGameCost>();
+                    Set(cost, "textValue", Text(cost.gameObject, "Value"));
+                    Set(row, "button" + button, cost);
+                }
+                rows.Add(row);
+            }
+            Set(questList, "quests", quests);
+            Set(questList, "rows", rows);
+
             var dailyBonus = Root("DailyBonus");
             var panel = Child(dailyBonus, "Panel", false);
             panel.AddComponent<ClaimDailyBonus>();
@@ -58,9 +91,10 @@ namespace Host
 
         private static void BuildGameplay()
         {
-            var collisions = Root("SimpleCollisionSystemUpdater");
-            collisions.AddComponent<SimpleCollisionSystemUpdater>();
-            Awake(collisions);
+            var entry = Root("GameplayEntry");
+            entry.AddComponent<GameplayEntry>();
+            entry.AddComponent<SimpleCollisionSystemUpdater>();
+            Awake(entry);
         }
 
         /// <summary>A root object, inactive until Awake so that its components wake with their inspector values set.</summary>

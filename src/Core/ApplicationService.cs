@@ -21,6 +21,9 @@ namespace GALDETRO.Core
         [SerializeField]
         private Shop shop;
 
+        [SerializeField]
+        private GameNotificationHub gameNotificationHub;
+
         public IQuestUpdater QuestUpdater
         {
             get { return questUpdater; }
@@ -39,6 +42,11 @@ namespace GALDETRO.Core
         public Shop Shop
         {
             get { return shop; }
+        }
+
+        public GameNotificationHub GameNotificationHub
+        {
+            get { return gameNotificationHub; }
         }
     }
 }

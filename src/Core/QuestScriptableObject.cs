@@ -114,7 +114,7 @@ namespace GALDETRO.Core
 
             set
             {
-                Data.rewardedFlag = true;
+                Data.rewardedFlag = value;
             }
         }
 

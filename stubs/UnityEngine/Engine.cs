@@ -212,6 +212,8 @@ namespace UnityEngine
                     continue;
                 foreach (var c in g.components.ToArray())
                 {
+                    if (c.destroyed)
+                        continue;
                     if (isActive)
                         Wake(c);
                     else

@@ -48,9 +48,18 @@ namespace Game.Tests
 
         protected string Run(params string[] lines)
         {
+            return Capture(() =>
+            {
+                foreach (var line in lines)
+                    Commands.Run(line);
+            });
+        }
+
+        /// <summary>What the game prints while the action runs.</summary>
+        protected string Capture(Action action)
+        {
             var start = output.GetStringBuilder().Length;
-            foreach (var line in lines)
-                Commands.Run(line);
+            action();
             return output.ToString().Substring(start);
         }
 
