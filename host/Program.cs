@@ -1,5 +1,6 @@
 // Starts the game as Unity would: registers the assets and scenes, loads the first scene
-// (default: menu), then runs one command a line from standard input (see Commands.cs).
+// (default: menu) with the platform services of --platform editor (default) or android, then
+// runs one command a line from standard input (see Commands.cs).
 using System;
 using UnityEngine;
 
@@ -9,7 +10,10 @@ namespace Host
     {
         public static void Main(string[] args)
         {
-            var scene = args.Length > 0 ? args[0] : "menu";
+            var platform = Array.IndexOf(args, "--platform");
+            if (platform >= 0)
+                Scenes.Platform = args[platform + 1];
+            var scene = args.Length > 0 && platform != 0 ? args[0] : "menu";
             Assets.Register();
             Scenes.Register();
             Engine.LoadScene(scene);

@@ -8,6 +8,8 @@ using GALDETRO.Core.Collision;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.MainMenu;
 using GALDETRO.Core.MainMenu.HelperComponent;
+using GALDETRO.Core.PlatformSpecific.Android;
+using GALDETRO.Core.PlatformSpecific.Editor;
 using GALDETRO.Core.PlayerData;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,6 +18,9 @@ namespace Host
 {
     public static class Scenes
     {
+        /// <summary>Which platform services the menu holds: "editor" or "android".</summary>
+        public static string Platform = "editor";
+
         public static void Register()
         {
             Engine.RegisterScene("empty", () => { });
@@ -86,7 +91,36 @@ namespace Host
             Set(day, "energySprite", new Sprite { name = "Energy" });
             Commands.AddListener(Get(dailyBonus.AddComponent<DailyBonusTrigger>(), "onDailyBonus"), panel, "SetActive", "true");
 
-            Awake(entry, dailyBonus);
+            Awake(entry, PlatformServices(), dailyBonus);
+        }
+
+        private static GameObject PlatformServices()
+        {
+            var root = Root("PlatformSpecificServices");
+            if (Platform == "android")
+            {
+                var services = root.AddComponent<PlatformSpecificServicesAndroid>();
+                Set(services, "leaderboard", root.AddComponent<LeaderboardAndroid>());
+                Set(services, "leaderboard.leaderboardName", "HighScores");
+                Set(services, "inappPurchase", root.AddComponent<InappPurchaseAndroid>());
+                Set(services, "analytics", root.AddComponent<AnalyticsAndroid>());
+                root.AddComponent<AnalyticsAndroidStartTracking>();
+                Set(services, "ad", root.AddComponent<AdAndroid>());
+                Set(services, "ad.admodInterstialId", "interstitial");
+                Set(services, "sharing", root.AddComponent<SharingAndroid>());
+                Set(services, "nativeNotification", root.AddComponent<NativeNotificationAndroid>());
+            }
+            else
+            {
+                var services = root.AddComponent<PlatformSpecificServicesEditor>();
+                Set(services, "leaderboard", root.AddComponent<LeaderboardEditor>());
+                Set(services, "inappPurchase", root.AddComponent<InappPurchaseEditor>());
+                Set(services, "analyticsEditor", root.AddComponent<AnalyticsEditor>());
+                Set(services, "ad", root.AddComponent<AdEditor>());
+                Set(services, "sharing", root.AddComponent<SharingEditor>());
+                Set(services, "nativeNotification", root.AddComponent<NativeNotificationEditor>());
+            }
+            return root;
         }
 
         private static void BuildGameplay()

@@ -90,27 +90,12 @@ public class GooglePlayConnection
 
     public GPConnectionState State { get; private set; }
 
-    // Test view: how many times Connect was called.
-    public int ConnectCount { get; private set; }
-
     // Every call answers with a successful connection, so a caller that asks again still hears it.
     public void Connect()
     {
-        ConnectCount++;
         SetState(GPConnectionState.STATE_CONNECTED);
         ActionConnectionResultReceived?.Invoke(new GooglePlayConnectionResult(true));
         ActionPlayerConnected?.Invoke();
-    }
-
-    // Test hook: the player signs out.
-    public void Disconnect()
-    {
-        if (State == GPConnectionState.STATE_DISCONNECTED)
-        {
-            return;
-        }
-        SetState(GPConnectionState.STATE_DISCONNECTED);
-        ActionPlayerDisconnected?.Invoke();
     }
 
     private void SetState(GPConnectionState state)
@@ -130,7 +115,6 @@ public class GooglePlayConnection
         ActionConnectionStateChanged = null;
         ActionConnectionResultReceived = null;
         Instance.State = GPConnectionState.STATE_DISCONNECTED;
-        Instance.ConnectCount = 0;
     }
 }
 

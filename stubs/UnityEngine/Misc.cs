@@ -97,6 +97,10 @@ namespace UnityEngine
     {
     }
 
+    public class Mesh : Object
+    {
+    }
+
     public class YieldInstruction
     {
     }

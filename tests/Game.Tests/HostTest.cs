@@ -26,12 +26,15 @@ namespace Game.Tests
             (typeof(GALDETRO.Core.MainMenu.DailyBonusTrigger), "checkedAlready"),
             (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Loaded"),
             (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Unloaded"),
+            (typeof(GALDETRO.Core.PlatformSpecific.PlatformSpecificServicesProvider), "services"),
+            (typeof(GALDETRO.Core.Architecture.FirstWakeComponent), "wokenTypes"),
         };
 
         protected HostTest(string scene = "empty")
         {
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "galdetro-tests", Guid.NewGuid().ToString("N"));
             Console.SetOut(output);
+            Scenes.Platform = "editor";
             Restart(scene);
         }
 
@@ -39,8 +42,15 @@ namespace Game.Tests
         protected void Restart(string scene)
         {
             Engine.Reset();
-            foreach (var (type, field) in statics)
-                type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            foreach (var (type, name) in statics)
+            {
+                var field = type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic);
+                if (field.GetValue(null) is System.Collections.Generic.HashSet<Type> set)
+                    set.Clear();
+                else
+                    field.SetValue(null, null);
+            }
+            AndroidNativeStandIn.Reset();
             Assets.Register();
             Scenes.Register();
             Engine.LoadScene(scene);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GALDETRO.Core.PlatformSpecific.Ad;
 using GALDETRO.Core.PlatformSpecific;
 
 namespace GALDETRO.Core.Gameplay.HelperComponent
