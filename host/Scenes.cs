@@ -6,6 +6,12 @@ using GALDETRO.Core.Architecture;
 using GALDETRO.Core.HelperComponent;
 using GALDETRO.Core.Collision;
 using GALDETRO.Core.Gameplay;
+using GALDETRO.Core.Gameplay.Controller;
+using GALDETRO.Core.Gameplay.HelperComponent;
+using GALDETRO.Core.Gameplay.Model;
+using GALDETRO.Core.Gameplay.Model.Player;
+using GALDETRO.Core.Gameplay.Skill;
+using GALDETRO.Core.Gameplay.View;
 using GALDETRO.Core.MainMenu;
 using GALDETRO.Core.MainMenu.HelperComponent;
 using GALDETRO.Core.PlatformSpecific.Android;
@@ -54,6 +60,7 @@ namespace Host
             Set(notification, "imageIcon", Child(notification.gameObject, "Icon", true).AddComponent<Image>());
             Set(application, "service.gameNotificationHub", hub);
             entry.AddComponent<SaveQuestAfterFinishGameplay>();
+            entry.AddComponent<QuestUpdaterCharacterContextChangeDetector>();
             entry.AddComponent<QuestUpdaterAgentGetPetEquipments>();
             Set(entry.AddComponent<QuestCompletedNotifcationService>(), "notificationObject", notification);
 
@@ -125,10 +132,55 @@ namespace Host
 
         private static void BuildGameplay()
         {
-            var entry = Root("GameplayEntry");
-            entry.AddComponent<GameplayEntry>();
-            entry.AddComponent<SimpleCollisionSystemUpdater>();
-            Awake(entry);
+            var root = Root("GameplayEntry");
+            var entry = root.AddComponent<GameplayEntry>();
+
+            var model = Child(root, "Model", true);
+            var gameplayModel = model.AddComponent<GameplayModel>();
+            Set(gameplayModel, "mainInput", model.AddComponent<MainInputModel>());
+            Set(gameplayModel, "buffCollection", model.AddComponent<BuffCollection>());
+            Set(gameplayModel, "weapon", model.AddComponent<WeaponModel>());
+            Set(gameplayModel, "roadline", model.AddComponent<RoadlineModel>());
+            var camera = Child(root, "Camera", true).AddComponent<Camera>();
+            Set(model.AddComponent<HorizontalVisibility>(), "viewCamera", camera);
+            Set(gameplayModel, "horizontalVisibility", model.GetComponent<HorizontalVisibility>());
+            var player = Child(root, "Player", true).AddComponent<PlayerModel>();
+            Set(player, "location.weakPoint", Child(player.gameObject, "WeakPoint", true).transform);
+            Set(player, "location.capeSlot", Child(player.gameObject, "CapeSlot", true).transform);
+            Set(player, "location.weaponSlot", Child(player.gameObject, "WeaponSlot", true).transform);
+            Set(gameplayModel, "player", player);
+            Set(entry, "model", gameplayModel);
+
+            var controller = Child(root, "Controller", true);
+            var gameplayController = controller.AddComponent<GameplayController>();
+            Set(gameplayController, "gameplayWorkflow", controller.AddComponent<GameplayWorkflow>());
+            Set(gameplayController, "updateWorkflow", controller.AddComponent<UpdateWorkflow>());
+            Set(gameplayController, "roadline", controller.AddComponent<RoadlineController>());
+            controller.AddComponent<SimpleCollisionSystemUpdater>();
+            Set(entry, "controller", gameplayController);
+
+            var service = Child(root, "Service", true);
+            var gameplayService = service.AddComponent<GameplayService>();
+            Set(gameplayService, "skillManager", service.AddComponent<SkillManagerEncapsulator>());
+            Set(gameplayService, "skillManager.skillManager", service.AddComponent<SkillManager>());
+            var lensEffects = new GameObject("LensEffects", typeof(RectTransform));
+            lensEffects.transform.SetParent(service.transform, false);
+            Set(gameplayService, "lensEffect", service.AddComponent<LensEffectService>());
+            Set(gameplayService, "lensEffect.lensEffectTransform", lensEffects.transform);
+            Set(entry, "service", gameplayService);
+
+            var view = Child(root, "View", true);
+            var roadlineView = view.AddComponent<RoadlineView>();
+            Set(roadlineView, "appearances", new List<RoadlineAppearance> { Child(view, "Roadline", true).AddComponent<RoadlineAppearance>() });
+            Set(view.AddComponent<GameplayView>(), "roadline", roadlineView);
+            Set(entry, "view", view.GetComponent<GameplayView>());
+
+            var ui = Child(root, "UI", true);
+            ui.AddComponent<GameplayStateSwitcher>();
+            ui.AddComponent<RoadlineVisibilitySwitcher>();
+            ui.AddComponent<WeaponTriggerer>();
+
+            Awake(root);
         }
 
         /// <summary>A root object, inactive until Awake so that its components wake with their inspector values set.</summary>

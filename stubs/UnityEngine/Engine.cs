@@ -25,6 +25,9 @@ namespace UnityEngine
 
         public static string SceneName { get; private set; }
 
+        /// <summary>A scene that the game asked for, loaded when the next frame starts.</summary>
+        public static string PendingScene { get; set; }
+
         #region host API
 
         public static IEnumerable<GameObject> Roots
@@ -84,6 +87,7 @@ namespace UnityEngine
                 Destroy(root);
             persistent.Clear();
             coroutines.Clear();
+            PendingScene = null;
             assets.Clear();
             Time.Reset();
         }
@@ -93,6 +97,12 @@ namespace UnityEngine
         {
             for (var i = 0; i < frames; i++)
             {
+                if (PendingScene != null)
+                {
+                    var scene = PendingScene;
+                    PendingScene = null;
+                    LoadScene(scene);
+                }
                 Time.Advance(FrameDuration);
                 var behaviours = ActiveBehaviours();
                 foreach (var b in behaviours)

@@ -89,6 +89,12 @@ namespace UnityEngine
         public string text { get; private set; }
     }
 
+    public class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; } = 5f;
+        public float aspect { get; set; } = 16f / 9f;
+    }
+
     public class Sprite : Object
     {
     }
@@ -207,5 +213,17 @@ namespace UnityEngine
 
     public sealed class ExecuteInEditMode : Attribute
     {
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        /// <summary>As in Unity, the scene is loaded at the start of the next frame.</summary>
+        public static void LoadScene(string sceneName)
+        {
+            Engine.PendingScene = sceneName;
+        }
     }
 }

@@ -101,11 +101,14 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name)
+        public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            Engine.AddComponent(this, typeof(Transform));
+            Engine.AddComponent(this, Array.IndexOf(components, typeof(RectTransform)) >= 0 ? typeof(RectTransform) : typeof(Transform));
             Engine.RegisterRoot(this);
+            foreach (var type in components)
+                if (type != typeof(RectTransform))
+                    Engine.AddComponent(this, type);
         }
 
         public Transform transform
@@ -317,6 +320,10 @@ namespace UnityEngine
             Engine.SendMessage(asset, "OnEnable");
             return asset;
         }
+    }
+
+    public class RectTransform : Transform
+    {
     }
 
     public class Transform : Component, IEnumerable

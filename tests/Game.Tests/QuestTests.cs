@@ -83,11 +83,13 @@ namespace Game.Tests
         [Fact]
         public void ChangingTheCharacterRechecksWhichQuestsCount()
         {
-            Updater.SetCurrentCharacterId(1);
+            var characters = PlayerDataManager.Instance.CharacterProgress.Data;
+            characters.UnlockNewObject(1, 0);
+            characters.SetCurrentObjectId(1);
             Updater.UpdateCriterionValue(QuestCriterion.Score, 300, false);
             Assert.Equal(300, Quest("ScoreWithCharacter1").CriterionValue);
 
-            Updater.SetCurrentCharacterId(0);
+            characters.SetCurrentObjectId(0);
             Updater.UpdateCriterionValue(QuestCriterion.Score, 300, false);
             Assert.Equal(300, Quest("ScoreWithCharacter1").CriterionValue);
         }

@@ -1,7 +1,6 @@
 using GALDETRO.Core.Architecture;
 using UnityEngine;
 using System;
-using GALDETRO.Core.Architecture.Attribute;
 using GALDETRO.Core.PlayerData;
 
 namespace GALDETRO.Core.Gameplay

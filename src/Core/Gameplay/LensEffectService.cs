@@ -1,4 +1,3 @@
-using GALDETRO.Core.Gameplay.Service.LensEffect;
 using UnityEngine;
 using System.Collections.Generic;
 

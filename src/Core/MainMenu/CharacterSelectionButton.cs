@@ -1,6 +1,5 @@
 using GALDETRO.Core.PlayerData;
 using GALDETRO.Core.GameData;
-using GALDETRO.Core.UserData;
 using GALDETRO.Core.Architecture;
 
 namespace GALDETRO.Core.MainMenu

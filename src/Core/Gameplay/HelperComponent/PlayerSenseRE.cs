@@ -4,7 +4,6 @@ using GALDETRO.Core.Gameplay.Model;
 using GALDETRO.Core.Gameplay.RoadElement;
 using GALDETRO.Core.HelperClasses;
 using UnityEngine;
-using GALDETRO.Core.Gameplay.Model.Roadline;
 using GALDETRO.Core.Gameplay.Model.Player;
 using GALDETRO.Core.Architecture;
 

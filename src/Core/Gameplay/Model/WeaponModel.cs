@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GALDETRO.Core.DebugHelper;
 
 namespace GALDETRO.Core.Gameplay.Model
 {

@@ -1,4 +1,3 @@
-using GALDETRO.Core.Gameplay.Currency;
 using UnityEngine;
 
 namespace GALDETRO.Core.Gameplay.RoadElement

@@ -1,5 +1,4 @@
 using GALDETRO.Core.Gameplay.Controller.Player.Movement;
-using GALDETRO.Core.Gameplay.Controller.Player.Skill;
 
 namespace GALDETRO.Core.Gameplay.Controller.Player
 {

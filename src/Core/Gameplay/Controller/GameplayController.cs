@@ -1,0 +1,56 @@
+using GALDETRO.Core.Gameplay.Controller.ActionCamera;
+using GALDETRO.Core.Gameplay.Controller.Player;
+using UnityEngine;
+
+namespace GALDETRO.Core.Gameplay.Controller
+{
+    /// <summary>
+    /// Holds the gameplay controllers, set in the inspector.
+    /// </summary>
+    public class GameplayController : MonoBehaviour, IGameplayController
+    {
+        [SerializeField]
+        private GameplayWorkflow gameplayWorkflow;
+
+        [SerializeField]
+        private UpdateWorkflow updateWorkflow;
+
+        [SerializeField]
+        private RoadlineController roadline;
+
+        public IGameplayWorkflow GameplayWorkflow
+        {
+            get { return gameplayWorkflow; }
+        }
+
+        public IUpdateWorkflow UpdateWorkflow
+        {
+            get { return updateWorkflow; }
+        }
+
+        public IPlayerController Player
+        {
+            get { return null; }
+        }
+
+        public IRoadlineController Roadline
+        {
+            get { return roadline.EncapsulatedClass; }
+        }
+
+        public IMountController Mount
+        {
+            get { return null; }
+        }
+
+        public IActionCameraController ActionCameraController
+        {
+            get { return null; }
+        }
+
+        public IRoadSegmentPaverController RoadSegmentPaverController
+        {
+            get { return null; }
+        }
+    }
+}

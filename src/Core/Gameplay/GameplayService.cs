@@ -1,0 +1,90 @@
+using GALDETRO.Core.Gameplay.Explosion;
+using GALDETRO.Core.Gameplay.GreenPower;
+using GALDETRO.Core.Gameplay.RoadElement;
+using GALDETRO.Core.Gameplay.Skill;
+using UnityEngine;
+
+namespace GALDETRO.Core.Gameplay
+{
+    /// <summary>
+    /// Holds the gameplay services, set in the inspector.
+    /// </summary>
+    public class GameplayService : MonoBehaviour, IGameplayService
+    {
+        [SerializeField]
+        private SkillManagerEncapsulator skillManager;
+
+        [SerializeField]
+        private LensEffectService lensEffect;
+
+        public IRoadElementService RoadElement
+        {
+            get { return null; }
+        }
+
+        public IRoadSegmentService RoadSegment
+        {
+            get { return null; }
+        }
+
+        public IExplosionService Explosion
+        {
+            get { return null; }
+        }
+
+        public ISkillManager SkillManager
+        {
+            get { return skillManager.EncapsulatedClass; }
+        }
+
+        public IGreenPowerService GreenPower
+        {
+            get { return null; }
+        }
+
+        public IRoadSegmentDataService RoadSegmentData
+        {
+            get { return null; }
+        }
+
+        public IPowerupService Powerup
+        {
+            get { return null; }
+        }
+
+        public IGameplayOutcomeService GameplayOutcome
+        {
+            get { return null; }
+        }
+
+        public IGlobalEventHub GlobalEventHub
+        {
+            get { return null; }
+        }
+
+        public ISaveMe SaveMe
+        {
+            get { return null; }
+        }
+
+        public IRunningMileStoneTracker RunningMileStoneTracker
+        {
+            get { return null; }
+        }
+
+        public IHighScoreDetector HighScoreDetector
+        {
+            get { return null; }
+        }
+
+        public IDeadScreenShot DeadScreenShot
+        {
+            get { return null; }
+        }
+
+        public ILensEffectService LensEffect
+        {
+            get { return lensEffect; }
+        }
+    }
+}
