@@ -9,7 +9,7 @@ using UnityEngine;
 
 namespace Host
 {
-    public static class Assets
+    public static partial class Assets
     {
         private static readonly string Data = ApplicationConstances.ApplicationDataResourcePath + "/";
 

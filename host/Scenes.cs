@@ -22,7 +22,7 @@ using UnityEngine.UI;
 
 namespace Host
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         /// <summary>Which platform services the menu holds: "editor" or "android".</summary>
         public static string Platform = "editor";

@@ -95,6 +95,33 @@ namespace UnityEngine
         public float aspect { get; set; } = 16f / 9f;
     }
 
+    /// <summary>Holds the triggers set on it; GetBool reads one, as Unity allows.</summary>
+    public class Animator : Behaviour
+    {
+        private readonly System.Collections.Generic.HashSet<string> triggers = new System.Collections.Generic.HashSet<string>();
+
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+
+        public void SetTrigger(string name)
+        {
+            triggers.Add(name);
+        }
+
+        public void ResetTrigger(string name)
+        {
+            triggers.Remove(name);
+        }
+
+        public bool GetBool(string name)
+        {
+            return triggers.Contains(name);
+        }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+    }
+
     public class Sprite : Object
     {
     }
@@ -205,6 +232,11 @@ namespace UnityEngine
         public RequireComponent(Type type)
         {
         }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class HideInInspector : Attribute
+    {
     }
 
     public sealed class DisallowMultipleComponent : Attribute
