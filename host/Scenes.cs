@@ -7,6 +7,9 @@ using GALDETRO.Core.HelperComponent;
 using GALDETRO.Core.Collision;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Controller;
+using GALDETRO.Core.Gameplay.Controller.ActionCamera;
+using GALDETRO.Core.Gameplay.Controller.ActionTime;
+using GALDETRO.Core.Gameplay.HelperController;
 using GALDETRO.Core.Gameplay.HelperComponent;
 using GALDETRO.Core.Gameplay.Model;
 using GALDETRO.Core.Gameplay.Model.Player;
@@ -142,6 +145,7 @@ namespace Host
             Set(gameplayModel, "weapon", model.AddComponent<WeaponModel>());
             Set(gameplayModel, "roadline", model.AddComponent<RoadlineModel>());
             var camera = Child(root, "Camera", true).AddComponent<Camera>();
+            camera.transform.localPosition = new Vector3(0, 0, -10);
             Set(model.AddComponent<HorizontalVisibility>(), "viewCamera", camera);
             Set(gameplayModel, "horizontalVisibility", model.GetComponent<HorizontalVisibility>());
             var player = Child(root, "Player", true).AddComponent<PlayerModel>();
@@ -158,6 +162,7 @@ namespace Host
             Set(gameplayController, "roadline", controller.AddComponent<RoadlineController>());
             controller.AddComponent<SimpleCollisionSystemUpdater>();
             Set(entry, "controller", gameplayController);
+            ActionCamera(camera.gameObject, gameplayController);
 
             var service = Child(root, "Service", true);
             var gameplayService = service.AddComponent<GameplayService>();
@@ -178,9 +183,33 @@ namespace Host
             var ui = Child(root, "UI", true);
             ui.AddComponent<GameplayStateSwitcher>();
             ui.AddComponent<RoadlineVisibilitySwitcher>();
+            ui.AddComponent<GamePauseController>();
             ui.AddComponent<WeaponTriggerer>();
 
             Awake(root);
+        }
+
+        /// <summary>The camera that follows the player on the road, with its effects and the action time.</summary>
+        private static void ActionCamera(GameObject camera, GameplayController gameplayController)
+        {
+            var normal = Child(camera, "Normal", true).AddComponent<OnRoadStableCameraController>();
+            var flipped = Child(camera, "Flipped", true).AddComponent<OnRoadStableCameraController>();
+            foreach (var (controller, offsetX) in new[] { (normal, 4f), (flipped, -4f) })
+            {
+                Set(controller, "offsetX", offsetX);
+                Set(controller, "minOffsetY", 2f);
+                Set(controller, "maxOffsetY", 5f);
+                Set(controller, "minOffsetYJumpFactor", 0.5f);
+                Set(controller, "followingSmoothness", 5f);
+            }
+            var stable = camera.AddComponent<ActionCameraStableController>();
+            Set(stable, "normalControllerEncapsulator", normal);
+            Set(stable, "flippedControllerEncapsulator", flipped);
+            Set(gameplayController, "actionCameraController", camera.AddComponent<ActionCameraController>());
+            Set(gameplayController, "actionCameraController.actionCameraStableController", stable);
+            camera.AddComponent<ActionCameraStateUpdater>();
+            camera.AddComponent<TimeScaleUpdater>();
+            camera.AddComponent<ActionStateApplier>();
         }
 
         /// <summary>A root object, inactive until Awake so that its components wake with their inspector values set.</summary>

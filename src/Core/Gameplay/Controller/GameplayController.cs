@@ -18,6 +18,9 @@ namespace GALDETRO.Core.Gameplay.Controller
         [SerializeField]
         private RoadlineController roadline;
 
+        [SerializeField]
+        private ActionCameraController actionCameraController;
+
         public IGameplayWorkflow GameplayWorkflow
         {
             get { return gameplayWorkflow; }
@@ -45,7 +48,7 @@ namespace GALDETRO.Core.Gameplay.Controller
 
         public IActionCameraController ActionCameraController
         {
-            get { return null; }
+            get { return actionCameraController; }
         }
 
         public IRoadSegmentPaverController RoadSegmentPaverController

@@ -124,7 +124,7 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
 		[ContextMenu("Apply")]
 		public void ApplyEffect()
 		{
-			// Calling again while active restarts the open phase and adds the component once more.
+			// Calling again while active restarts the open phase; the container holds it once.
 			this.currentPhase = EffectPhase.Open;
 			this.timeTracker = 0.0f;
 

@@ -11,6 +11,12 @@ namespace GALDETRO.Core.Gameplay.Model
     public class GameplayModel : MonoBehaviour, IGameplayModel
     {
         [SerializeField]
+        private ActionCameraModel actionCamera = new ActionCameraModel();
+
+        [SerializeField]
+        private ActionTimeModel actionTime = new ActionTimeModel();
+
+        [SerializeField]
         private PlayerModel player;
 
         [SerializeField]
@@ -33,12 +39,12 @@ namespace GALDETRO.Core.Gameplay.Model
 
         public IActionCameraModel ActionCamera
         {
-            get { return null; }
+            get { return actionCamera; }
         }
 
         public IActionTimeModel ActionTime
         {
-            get { return null; }
+            get { return actionTime; }
         }
 
         public IPlayerModel Player

@@ -138,7 +138,7 @@ namespace GALDETRO.Core.Gameplay.Controller.ActionCamera
             {
 			    newWidth = Mathf.Lerp(
 				    lastStableState.Width,ActionCameraDesignParameters.WidthNormal * widthMultiplier,
-				    followingSmoothness);
+				    Time.deltaTime * followingSmoothness);
 			} else {
 				newWidth = ActionCameraDesignParameters.WidthNormal * widthMultiplier;
 			}
