@@ -173,6 +173,7 @@ namespace Host
             Set(gameplayService, "lensEffect", service.AddComponent<LensEffectService>());
             Set(gameplayService, "lensEffect.lensEffectTransform", lensEffects.transform);
             Set(entry, "service", gameplayService);
+            Road(root, gameplayService, gameplayController, player.gameObject);
 
             var view = Child(root, "View", true);
             var roadlineView = view.AddComponent<RoadlineView>();

@@ -1,5 +1,4 @@
 using GALDETRO.Core.Gameplay.RoadElement;
-using GALDETRO.DevTool.Internal.Serialized;
 using GALDETRO.DevTool.LevelDesign;
 using UnityEngine;
 

@@ -46,9 +46,17 @@ namespace UnityEngine
             return t == null ? null : t.gameObject;
         }
 
+        /// <summary>Registers an asset under its Resources path; a GameObject becomes a prefab, outside the scene and never awake.</summary>
         public static void RegisterAsset(string path, Object asset)
         {
             assets[path] = asset;
+            if (asset is GameObject prefab)
+            {
+                var wasActive = prefab.activeInHierarchy;
+                prefab.isAsset = true;
+                roots.Remove(prefab);
+                OnHierarchyActiveChanged(prefab, wasActive);
+            }
         }
 
         internal static Object LoadAsset(string path)
@@ -224,6 +232,8 @@ namespace UnityEngine
                 {
                     if (c.destroyed)
                         continue;
+                    if (isActive != g.activeInHierarchy)
+                        break;
                     if (isActive)
                         Wake(c);
                     else
@@ -387,7 +397,7 @@ namespace UnityEngine
                 : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
         }
 
-        /// <summary>As Unity's serializer does, creates null serialized fields of [Serializable] class, list and array type.</summary>
+        /// <summary>As Unity's serializer does, fills null serialized fields of string, [Serializable] class, list and array type.</summary>
         public static void CreateSerializedFields(object obj, int depth = 0)
         {
             if (depth > 7)
@@ -398,7 +408,9 @@ namespace UnityEngine
                 var t = f.FieldType;
                 if (value == null)
                 {
-                    if (t.IsArray)
+                    if (t == typeof(string))
+                        value = "";
+                    else if (t.IsArray)
                         value = Array.CreateInstance(t.GetElementType(), 0);
                     else if (t.IsGenericType || IsSerializableClass(t))
                         value = NewInstance(t);

@@ -84,9 +84,31 @@ namespace UnityEngine
         public TextAsset(string text)
         {
             this.text = text;
+            bytes = System.Text.Encoding.UTF8.GetBytes(text);
+        }
+
+        public TextAsset(byte[] bytes)
+        {
+            this.bytes = bytes;
+            text = System.Text.Encoding.UTF8.GetString(bytes);
         }
 
         public string text { get; private set; }
+        public byte[] bytes { get; private set; }
+    }
+
+    /// <summary>Editor drawing: nothing is drawn.</summary>
+    public static class Gizmos
+    {
+        public static Color color { get; set; }
+
+        public static void DrawLine(Vector3 from, Vector3 to)
+        {
+        }
+
+        public static void DrawWireCube(Vector3 center, Vector3 size)
+        {
+        }
     }
 
     public class Camera : Behaviour

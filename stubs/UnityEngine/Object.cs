@@ -96,6 +96,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
+        internal bool isAsset;
 
         public GameObject() : this("New Game Object")
         {
@@ -130,7 +131,7 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return activeSelfValue && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
@@ -206,7 +207,7 @@ namespace UnityEngine
             for (var t = transform; t != null; t = t.parent)
             {
                 var c = t.gameObject.GetComponent<T>();
-                if (c != null && t.gameObject.activeInHierarchy)
+                if (c != null)
                     return c;
             }
             return default(T);

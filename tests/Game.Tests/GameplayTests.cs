@@ -76,13 +76,15 @@ namespace Game.Tests
         [Fact]
         public void PlayerRunsByVelocityOrOverrideVelocityPlusBoost()
         {
-            Run("set GameplayEntry/Player PlayerModel location.velocity 6,0", "frame 60");
-            Assert.Equal(6f, Player.Location.FootPoint.x, 3);
-            Assert.Equal("6,0,0", Run("show GameplayEntry/Player Transform position").Trim().Replace("5.9999967", "6"));
+            Run("frame", "set GameplayEntry/Player PlayerModel location.velocity 6,0");
+            var start = Player.Location.FootPoint.x;
+            Run("frame 60");
+            Assert.Equal(start + 6f, Player.Location.FootPoint.x, 3);
+            Assert.Equal(Player.Location.FootPoint, Engine.Find("GameplayEntry/Player").transform.position);
 
             Run("add Override PlayerVelocityOverride", "set Override PlayerVelocityOverride overrideVelocity 2,0", "call Override PlayerVelocityOverride Override",
                 "add Boost PlayerVelocityBooster", "set Boost PlayerVelocityBooster boostVelocity 1,1", "call Boost PlayerVelocityBooster ApplyBoost", "frame 60");
-            Assert.Equal(9f, Player.Location.FootPoint.x, 3);
+            Assert.Equal(start + 9f, Player.Location.FootPoint.x, 3);
             Assert.Equal(1f, Player.Location.FootPoint.y, 3);
         }
 
@@ -154,9 +156,8 @@ namespace Game.Tests
             Assert.Equal(10f, Entry.Model.Roadline.SafeDistance);
             Assert.Equal(new[] { SafetyLevel.Dangerous, SafetyLevel.Deadly, SafetyLevel.Dangerous, SafetyLevel.Safe }, levels);
 
-            Player.Location.FootPoint = new Vector3(20, 0, 0);
             Run("frame");
-            Assert.Equal("10.5,0,0", Run("show GameplayEntry/View/Roadline Transform position").Trim());
+            Assert.Equal(Player.Location.FootPoint.x - 10 + 0.5f, Engine.Find("GameplayEntry/View/Roadline").transform.position.x, 3);
             Run("call GameplayEntry/UI RoadlineVisibilitySwitcher SwitchVisibility", "frame");
             Assert.False(Engine.Find("GameplayEntry/View/Roadline").activeSelf);
         }

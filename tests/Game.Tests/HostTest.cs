@@ -28,6 +28,8 @@ namespace Game.Tests
             (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Unloaded"),
             (typeof(GALDETRO.Core.PlatformSpecific.PlatformSpecificServicesProvider), "services"),
             (typeof(GALDETRO.Core.Architecture.FirstWakeComponent), "wokenTypes"),
+            (typeof(GALDETRO.Core.Gameplay.Model.GameplaySettingService), "currentGameplaySetting"),
+            (typeof(GALDETRO.Core.Gameplay.RoadElement.RoadSegmentDataManagerProvider), "roadSegmentDataManager"),
         };
 
         protected HostTest(string scene = "empty")

@@ -12,6 +12,15 @@ namespace GALDETRO.Core.Gameplay
     public class GameplayService : MonoBehaviour, IGameplayService
     {
         [SerializeField]
+        private RoadElementService roadElement;
+
+        [SerializeField]
+        private RoadSegmentService roadSegment;
+
+        [SerializeField]
+        private RoadSegmentDataService roadSegmentData;
+
+        [SerializeField]
         private SkillManagerEncapsulator skillManager;
 
         [SerializeField]
@@ -19,12 +28,12 @@ namespace GALDETRO.Core.Gameplay
 
         public IRoadElementService RoadElement
         {
-            get { return null; }
+            get { return roadElement.EncapsulatedClass; }
         }
 
         public IRoadSegmentService RoadSegment
         {
-            get { return null; }
+            get { return roadSegment; }
         }
 
         public IExplosionService Explosion
@@ -44,7 +53,7 @@ namespace GALDETRO.Core.Gameplay
 
         public IRoadSegmentDataService RoadSegmentData
         {
-            get { return null; }
+            get { return roadSegmentData; }
         }
 
         public IPowerupService Powerup

@@ -256,6 +256,12 @@ namespace GALDETRO.Core.Gameplay.Controller
 
         public override void OnPlayerExitBonusScene()
         {
+            // Only a paver held at the bonus entrance resumes, so a second exit signal is ignored.
+            if (!holding)
+            {
+                return;
+            }
+
             holding = false;
             // Paving resumes from the player's current position, because the road ahead was left
             // at the bonus entrance.
@@ -327,6 +333,8 @@ namespace GALDETRO.Core.Gameplay.Controller
         {
             levelTracking.NextLevel();
             currentLevelSpawner = GetLevelSpawner(levelTracking.CurrentLevel);
+            // A loop level comes back after it was laid, so it starts again from its beginning.
+            currentLevelSpawner.ResetProgress();
         }
 
         private LevelSpawner GetLevelSpawner(RoadSegmentsLevel roadSegmentLevel)

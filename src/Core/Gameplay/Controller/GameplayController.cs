@@ -21,6 +21,9 @@ namespace GALDETRO.Core.Gameplay.Controller
         [SerializeField]
         private ActionCameraController actionCameraController;
 
+        [SerializeField]
+        private RoadSegmentPaverController roadSegmentPaverController;
+
         public IGameplayWorkflow GameplayWorkflow
         {
             get { return gameplayWorkflow; }
@@ -53,7 +56,7 @@ namespace GALDETRO.Core.Gameplay.Controller
 
         public IRoadSegmentPaverController RoadSegmentPaverController
         {
-            get { return null; }
+            get { return roadSegmentPaverController; }
         }
     }
 }

@@ -67,6 +67,11 @@ namespace GALDETRO.Core.Gameplay.Controller
 
         public override void OnPlayerExitBonusScene()
         {
+            if (!holding)
+            {
+                return;
+            }
+
             holding = false;
             // No level change happens here; the list simply resumes from where it stopped.
             nextSpawnPosition = PlayerLocation.FootPoint.x + afterBonusSceneSpawnOffset;
@@ -80,7 +85,8 @@ namespace GALDETRO.Core.Gameplay.Controller
             var roadSegmentData = GetNextRoadSegmentData();
             if (roadSegmentData == null)
             {
-                // After the list ends every call returns null, so the road just stops.
+                // After the list ends the paver holds, so the road just stops.
+                holding = true;
                 return;
             }
 
@@ -103,7 +109,6 @@ namespace GALDETRO.Core.Gameplay.Controller
         {
             currentRoadSegmentListIndex++;
 
-            // The index keeps growing on each call past the end; only the bounds check stops it.
             if (currentRoadSegmentListIndex >= roadSegmentIds.Count)
             {
                 return null;

@@ -1,5 +1,4 @@
 using GALDETRO.Core.Architecture;
-using GALDETRO.Core.Gameplay.Collectible;
 using GALDETRO.Core.Gameplay.RoadElement;
 using UnityEngine;
 

@@ -1,14 +1,7 @@
 using UnityEngine;
-using GALDETRO.Core.Gameplay.RoadElement.TransformTween;
 using GALDETRO.Core.Architecture.ParametersTable;
-using GALDETRO.Core.Gameplay.Collectible;
-using GALDETRO.Core.Gameplay.Effect;
 using GALDETRO.Core.Gameplay.Skill;
-using GALDETRO.Core.Architecture.ParametersTable.CollectibleAgent;
-using GALDETRO.Core.Gameplay.Collectible.Lifecylce;
 using GALDETRO.Core.Architecture;
-using GALDETRO.Core.Gameplay.Controller.Collectible;
-using GALDETRO.Core.Gameplay.Service.Collectible.Powerup;
 using GALDETRO.Core.GameData;
 using GALDETRO.Core.Gameplay.RoadElement;
 

@@ -10,5 +10,10 @@ namespace GALDETRO.Core.Gameplay.RoadElement
     {
         [SerializeField]
         private OrderedEventDispatcher OnHitPlayer;
+
+        public override void OnRoadElementClone(IRoadElementModel originalRoadElementModel, IRoadElementController originalRoadElementController)
+        {
+            RoadElementModel.OnHitPlayer += OnHitPlayer.Dispatch;
+        }
     }
 }

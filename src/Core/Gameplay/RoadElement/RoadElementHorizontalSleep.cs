@@ -32,7 +32,7 @@ namespace GALDETRO.Core.Gameplay.RoadElement
             float x = rightEndTransform.position.x + additionalDistance * rightEndTransform.lossyScale.x;
             // Checked every frame. After GoBackToPool deactivates the object, Update stops
             // running.
-            if (horizontalVisibility.GetState(x, x) == ObjectVisibility.Invisible)
+            if (horizontalVisibility.GetState(x, x) == HorizontalVisibilityState.CompleteLeft)
             {
                 RoadElementModel.GoBackToPool();
             }

@@ -1,0 +1,9 @@
+using System;
+
+namespace GALDETRO.Core.Architecture.ParametersTable
+{
+    [Serializable]
+    public class FloatParameterGetter : ParameterGetter<float>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GALDETRO.Core.Architecture.ParametersTable
+{
+    [Serializable]
+    public class StringParameterGetter : ParameterGetter<string>
+    {
+    }
+}
