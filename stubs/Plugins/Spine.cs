@@ -80,8 +80,17 @@ namespace Spine.Unity
         public AnimationState state { get; private set; } = new AnimationState();
     }
 
-    // Only named as a field and parameter type by the game.
+    // Holds the skeleton data set on it; Initialize builds nothing.
     public class SkeletonAnimator : MonoBehaviour
+    {
+        public SkeletonDataAsset skeletonDataAsset;
+
+        public void Initialize(bool overwrite)
+        {
+        }
+    }
+
+    public class SkeletonDataAsset : ScriptableObject
     {
     }
 }

@@ -324,6 +324,7 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
+        public Vector2 sizeDelta { get; set; }
     }
 
     public class Transform : Component, IEnumerable

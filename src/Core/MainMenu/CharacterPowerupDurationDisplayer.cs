@@ -37,10 +37,9 @@ namespace GALDETRO.Core.MainMenu
 
 			textValue.text = string.Format("{0:0.00}s", duration);
 
-			// The bar is duration divided by the span, with no offset by minDuration. With a span
-			// of 5 to 15, a duration of 5 fills 50%. If maxDuration equals minDuration, the
-			// division is by zero.
-			widthSetter.CurrentPercentage = duration / (maxDuration - minDuration);
+			// The bar spans minDuration to maxDuration: with a span of 5 to 15, a duration of 5
+			// shows no bar. If maxDuration equals minDuration, the division is by zero.
+			widthSetter.CurrentPercentage = (duration - minDuration) / (maxDuration - minDuration);
 		}
 	}
 }

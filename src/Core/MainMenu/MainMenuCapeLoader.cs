@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using GALDETRO.Core.Architecture;
 using GALDETRO.Core.GameData;
 using GALDETRO.Core.PlayerData;
 
@@ -46,8 +47,12 @@ namespace GALDETRO.Core.MainMenu
 				currentCape.SetActive(false);
 			}
 			
-			currentCape = LoadCape(capeId);
-			currentCape.SetActive(true);
+			// A negative id means no cape: the old one stays hidden.
+			if (capeId >= 0)
+			{
+				currentCape = LoadCape(capeId);
+				currentCape.SetActive(true);
+			}
 		}
 
 		private GameObject LoadCape (int capeId)
@@ -56,7 +61,7 @@ namespace GALDETRO.Core.MainMenu
 			if (!capes.TryGetValue(capeId, out capeObject))
 			{
 				var prototype = CapesManager.Instance.GetPrototype(capeId);
-				capeObject = Instantiate(prototype.CapeMainMenuObject);
+				capeObject = Instantiate(prototype.CapeMainMenuObject, MonoBehaviourSingleton<IMainMenuEntry>.Instance.CharacterBox.CapeSlot);
 				// Cached objects are hidden, never destroyed, so every cape viewed stays in
 				// memory.
 				capes[capeId] =  capeObject;

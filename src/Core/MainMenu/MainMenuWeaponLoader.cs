@@ -39,8 +39,12 @@ namespace GALDETRO.Core.MainMenu
 			}
 			
 			viewingWeaponId = weaponId;
-			currentWeapon = LoadWeapon(weaponId);
-			currentWeapon.SetActive(true);
+			// A negative id means no weapon: the old one stays hidden.
+			if (weaponId >= 0)
+			{
+				currentWeapon = LoadWeapon(weaponId);
+				currentWeapon.SetActive(true);
+			}
 		}
 
 		private GameObject LoadWeapon (int weaponId)

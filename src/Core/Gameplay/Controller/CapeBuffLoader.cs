@@ -11,6 +11,11 @@ namespace GALDETRO.Core.Gameplay.Controller
         public void Awake()
         {
             PlayerOwnedObject capeOwned = PlayerDataManager.Instance.CapeProgress.Data.CurrentObject;
+            // A negative id means no cape is equipped.
+            if (capeOwned.ObjectId < 0)
+            {
+                return;
+            }
             CapePrototype prototype = CapesManager.Instance.GetPrototype(capeOwned.ObjectId);
             Buff[] buffs = prototype.Levels.GetLevelInfo(capeOwned.ObjectLevel).Buffs;
             MonoBehaviourSingleton<IGameplayEntry>.Instance.Model.BuffCollection.AddBuff(buffs, false);

@@ -11,6 +11,11 @@ namespace GALDETRO.Core.Gameplay.Controller
         public void Awake()
         {
             PlayerOwnedObject capeOwned = PlayerDataManager.Instance.CapeProgress.Data.CurrentObject;
+            // A negative id means no cape is equipped.
+            if (capeOwned.ObjectId < 0)
+            {
+                return;
+            }
             CapePrototype capePrototype = CapesManager.Instance.GetPrototype(capeOwned.ObjectId);
             Instantiate(capePrototype.CapeObject);
         }

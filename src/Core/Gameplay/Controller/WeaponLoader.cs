@@ -18,6 +18,11 @@ namespace GALDETRO.Core.Gameplay.Controller
 		public void Awake ()
 		{
 			var weaponObject = PlayerDataManager.Instance.WeaponProgress.Data.CurrentObject;
+			// A negative id means no weapon is equipped.
+			if (weaponObject.ObjectId < 0)
+			{
+				return;
+			}
 			var weaponPrototype = WeaponsManager.Instance.GetWeaponPrototype(weaponObject.ObjectId);
             var weaponObjectInstance = Instantiate(weaponPrototype.WeaponObject);
 

@@ -33,6 +33,11 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
             PlayerOwnedObject currentWeaponOwnedData= PlayerDataManager.Instance.WeaponProgress.Data.CurrentObject;
             int weaponId=currentWeaponOwnedData.ObjectId;
             int weaponLevel=currentWeaponOwnedData.ObjectLevel;
+            // A negative id means no weapon is equipped, so there is no skill to use.
+            if(weaponId<0)
+            {
+                return;
+            }
             // The skill duration is the effect time of the player's current weapon at its owned
             // level.
             WeaponLevelInfo currentWeaponLevelInfo=  WeaponsManager.Instance.GetWeaponPrototype(weaponId).WeaponLevels.GetLevelInfo(weaponLevel);
@@ -54,8 +59,8 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
                 Initialize();
                 initialized=true;
             }
-            // Does nothing and dispatches nothing while the weapon is not ready.
-            if(!weaponModel.ReadyToUse)
+            // Does nothing and dispatches nothing without a weapon or while it is not ready.
+            if(skill==null || !weaponModel.ReadyToUse)
             {
                 return;
             }
