@@ -18,6 +18,7 @@ namespace Host
             Engine.RegisterAsset(Data + "SimpleCollisionLayers", CollisionLayers());
             Engine.RegisterAsset(Data + "PlayerDataManager_ASSET", PlayerData());
             Engine.RegisterAsset(Data + "DailyBonusDefinition", DailyBonus());
+            GameData();
             Quest("CollectGears", "Collect {0} gears", "Gears collected: {0}", QuestCriterion.CollectGears, 100, -1, false, GameCurrency.Gear, 50);
             Quest("RunDistance", "Run {0} m in one game", "Distance: {0}", QuestCriterion.RunDistance, 500, -1, true, GameCurrency.Diamond, 5);
             Quest("ScoreWithCharacter1", "Score {0} with character 1", "Score: {0}", QuestCriterion.Score, 1000, 1, false, GameCurrency.Gear, 100);

@@ -98,7 +98,7 @@ namespace Host
             Set(day, "energySprite", new Sprite { name = "Energy" });
             Commands.AddListener(Get(dailyBonus.AddComponent<DailyBonusTrigger>(), "onDailyBonus"), panel, "SetActive", "true");
 
-            Awake(entry, PlatformServices(), dailyBonus);
+            Awake(entry, PlatformServices(), dailyBonus, MainMenu());
         }
 
         private static GameObject PlatformServices()
@@ -179,6 +179,7 @@ namespace Host
             ui.AddComponent<GameplayStateSwitcher>();
             ui.AddComponent<RoadlineVisibilitySwitcher>();
             ui.AddComponent<WeaponTriggerer>();
+            Equipment(root);
 
             Awake(root);
         }

@@ -23,6 +23,10 @@ namespace Game.Tests
         {
             (typeof(GALDETRO.Core.PlayerData.PlayerDataManager), "instance"),
             (typeof(GALDETRO.Core.MainMenu.DailyBonusDefinition), "instance"),
+            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.CharactersManager, GALDETRO.Core.GameData.CharacterPrototype>), "instance"),
+            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.CapesManager, GALDETRO.Core.GameData.CapePrototype>), "instance"),
+            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.WeaponsManager, GALDETRO.Core.GameData.WeaponPrototype>), "instance"),
+            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.PetsManager, GALDETRO.Core.GameData.PetPrototype>), "instance"),
             (typeof(GALDETRO.Core.MainMenu.DailyBonusTrigger), "checkedAlready"),
             (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Loaded"),
             (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Unloaded"),
