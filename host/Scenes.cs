@@ -101,7 +101,7 @@ namespace Host
             Set(day, "energySprite", new Sprite { name = "Energy" });
             Commands.AddListener(Get(dailyBonus.AddComponent<DailyBonusTrigger>(), "onDailyBonus"), panel, "SetActive", "true");
 
-            Awake(entry, PlatformServices(), dailyBonus);
+            Awake(entry, PlatformServices(), dailyBonus, MainMenu());
         }
 
         private static GameObject PlatformServices()
@@ -186,6 +186,7 @@ namespace Host
             ui.AddComponent<RoadlineVisibilitySwitcher>();
             ui.AddComponent<GamePauseController>();
             ui.AddComponent<WeaponTriggerer>();
+            Equipment(root);
 
             Awake(root);
         }
