@@ -185,6 +185,7 @@ namespace Host
             ui.AddComponent<RoadlineVisibilitySwitcher>();
             ui.AddComponent<GamePauseController>();
             ui.AddComponent<WeaponTriggerer>();
+            PlayerMovement(root, player, gameplayController);
 
             Awake(root);
         }

@@ -259,3 +259,12 @@ namespace UnityEngine.SceneManagement
         }
     }
 }
+
+namespace UnityEngine
+{
+    /// <summary>Holds the trail time set on it.</summary>
+    public class TrailRenderer : Component
+    {
+        public float time { get; set; } = 5f;
+    }
+}

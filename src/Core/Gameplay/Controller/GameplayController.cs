@@ -16,7 +16,13 @@ namespace GALDETRO.Core.Gameplay.Controller
         private UpdateWorkflow updateWorkflow;
 
         [SerializeField]
+        private PlayerController player;
+
+        [SerializeField]
         private RoadlineController roadline;
+
+        [SerializeField]
+        private MountController mount;
 
         [SerializeField]
         private ActionCameraController actionCameraController;
@@ -33,7 +39,7 @@ namespace GALDETRO.Core.Gameplay.Controller
 
         public IPlayerController Player
         {
-            get { return null; }
+            get { return player; }
         }
 
         public IRoadlineController Roadline
@@ -43,7 +49,7 @@ namespace GALDETRO.Core.Gameplay.Controller
 
         public IMountController Mount
         {
-            get { return null; }
+            get { return mount; }
         }
 
         public IActionCameraController ActionCameraController

@@ -41,6 +41,8 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
                 playerLocation.OverrideVelocity.x
 				:
 				playerLocation.Velocity.x + playerLocation.BoostVelocityContainer.BoostedValue.x;
+            if (currentSpeedX <= 0)
+                return;
             trailRenderer.time = trailRenderTimeFactor / currentSpeedX;
             generalOscillator.PeriodDuration = Mathf.Clamp(oscillatorPeriodTimeFactor / currentSpeedX, originalOscillatorPeriodTimeClamp.x, originalOscillatorPeriodTimeClamp.y);
 		}

@@ -14,6 +14,7 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
         [Space, SerializeField, ReadOnly]
         private Phase currentPhase = Phase.Sleep;
         private float timeTracker;
+        private int lastReadFrame;
 
         private Vector3BoostContainer playerVelocityBoostContainer;
         public Vector3BoostContainer PlayerVelocityBoostContainer
@@ -44,14 +45,16 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
         }
 
         /// <summary>
-        /// Reading this property advances the phase timer by Time.deltaTime, so it should be read
-        /// once per frame.
+        /// Reading this property advances the phase timer by Time.deltaTime, once per frame
+        /// however many readers the frame has.
         /// </summary>
         public Vector3 BoostValue
         {
             get
             {
                 var result = Vector3.zero;
+                var deltaTime = Time.frameCount == lastReadFrame ? 0 : Time.deltaTime;
+                lastReadFrame = Time.frameCount;
                 switch (currentPhase)
                 {
                     // A sleeping booster is not in the container, so reading its value at that
@@ -67,7 +70,7 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
                             currentPhase = Phase.Loop;
                             timeTracker = 0;
                         }
-                        timeTracker += Time.deltaTime;
+                        timeTracker += deltaTime;
                         break;
                     case Phase.Loop:
                         result = loopPhaseBoost.Evaluate(Mathf.Clamp01(timeTracker / loopPhasePeriod));
@@ -77,7 +80,7 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
                             // is dropped and each cycle restarts at the curve's start.
                             timeTracker = 0;
                         }
-                        timeTracker += Time.deltaTime;
+                        timeTracker += deltaTime;
                         break;
                     case Phase.Close:
                         result = closePhaseBoost.Evaluate(Mathf.Clamp01(timeTracker / closePhaseDuration));
@@ -87,7 +90,7 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
                             // returns the close curve's last value.
                             CancelBoostImmediate();
                         }
-                        timeTracker += Time.deltaTime;
+                        timeTracker += deltaTime;
                         break;
                     default:
                         break;

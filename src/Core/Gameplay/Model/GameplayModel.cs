@@ -23,6 +23,9 @@ namespace GALDETRO.Core.Gameplay.Model
         private RoadlineModel roadline;
 
         [SerializeField]
+        private MountModel mount = new MountModel();
+
+        [SerializeField]
         private MainInputModel mainInput;
 
         [SerializeField]
@@ -59,7 +62,7 @@ namespace GALDETRO.Core.Gameplay.Model
 
         public IMountModel Mount
         {
-            get { return null; }
+            get { return mount; }
         }
 
         public IMainInputModel MainInput
