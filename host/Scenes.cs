@@ -187,6 +187,7 @@ namespace Host
             ui.AddComponent<GamePauseController>();
             ui.AddComponent<WeaponTriggerer>();
             Equipment(root);
+            PlayerMovement(root, player, gameplayController);
 
             Awake(root);
         }
