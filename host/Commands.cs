@@ -278,12 +278,6 @@ namespace Host
         {
             if (text == "null")
                 return null;
-            if (text == "new" && type.IsClass && !typeof(UnityEngine.Object).IsAssignableFrom(type))
-            {
-                var instance = Activator.CreateInstance(type, true);
-                Engine.CreateSerializedFields(instance);
-                return instance;
-            }
             if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 var itemType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
@@ -292,6 +286,12 @@ namespace Host
                 for (var i = 0; i < items.Length; i++)
                     array.SetValue(Parse(items[i], itemType), i);
                 return type.IsArray ? array : Activator.CreateInstance(type, array);
+            }
+            if (text == "new" && type.IsClass && !typeof(UnityEngine.Object).IsAssignableFrom(type))
+            {
+                var instance = Activator.CreateInstance(type, true);
+                Engine.CreateSerializedFields(instance);
+                return instance;
             }
             if (text.StartsWith("@"))
             {
@@ -304,7 +304,10 @@ namespace Host
                 return go.GetComponent(type) ?? throw new CommandError("no " + type.Name + " on " + parts[0]);
             }
             if (text.StartsWith("asset:"))
-                return Resources.Load<UnityEngine.Object>(text.Substring(6)) ?? throw new CommandError("no asset " + text.Substring(6));
+            {
+                var asset = Resources.Load<UnityEngine.Object>(text.Substring(6)) ?? throw new CommandError("no asset " + text.Substring(6));
+                return asset is GameObject prefab && typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : asset;
+            }
             if (type == typeof(string))
                 return text;
             if (type.IsEnum)

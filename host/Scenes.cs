@@ -64,6 +64,7 @@ namespace Host
             Set(application, "service.gameNotificationHub", hub);
             entry.AddComponent<SaveQuestAfterFinishGameplay>();
             entry.AddComponent<QuestUpdaterCharacterContextChangeDetector>();
+            entry.AddComponent<UpdateQuestCriterionsFromGameplayOutcomeRecorder>();
             entry.AddComponent<QuestUpdaterAgentGetPetEquipments>();
             Set(entry.AddComponent<QuestCompletedNotifcationService>(), "notificationObject", notification);
 
@@ -188,6 +189,7 @@ namespace Host
             ui.AddComponent<WeaponTriggerer>();
             Equipment(root);
             PlayerMovement(root, player, gameplayController);
+            Services(service, gameplayService, ui);
 
             Awake(root);
         }

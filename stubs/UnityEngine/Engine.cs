@@ -491,7 +491,7 @@ namespace UnityEngine
 
         private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(source.name);
+            var go = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : Type.EmptyTypes);
             go.activeSelfValue = source.activeSelfValue;
             go.layer = source.layer;
             map[source] = go;

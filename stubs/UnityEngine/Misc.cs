@@ -150,6 +150,20 @@ namespace UnityEngine
 
     public class Texture2D : Object
     {
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+
+        public int width { get; private set; }
+        public int height { get; private set; }
+    }
+
+    public static class Screen
+    {
+        public static int width { get; set; } = 1280;
+        public static int height { get; set; } = 720;
     }
 
     public class Mesh : Object

@@ -9,6 +9,7 @@ namespace UnityEngine.UI
     public class Image : MonoBehaviour
     {
         public Sprite sprite { get; set; }
+        public Color color { get; set; }
 
         public void SetNativeSize()
         {

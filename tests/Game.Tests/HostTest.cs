@@ -33,6 +33,8 @@ namespace Game.Tests
             (typeof(GALDETRO.Core.PlatformSpecific.PlatformSpecificServicesProvider), "services"),
             (typeof(GALDETRO.Core.Architecture.FirstWakeComponent), "wokenTypes"),
             (typeof(GALDETRO.Core.Gameplay.Model.GameplaySettingService), "currentGameplaySetting"),
+            (typeof(GALDETRO.Core.GameData.PowerupsManager), "instance"),
+            (typeof(GALDETRO.Core.GameData.RevivalConfiguration), "instance"),
             (typeof(GALDETRO.Core.Gameplay.RoadElement.RoadSegmentDataManagerProvider), "roadSegmentDataManager"),
         };
 

@@ -202,7 +202,7 @@ namespace Game.Tests
 
             entry.Model.Weapon.FillProgress = 1;
             Run("call GameplayEntry/Model MainInputModel DispatchStateChange Ability Down");
-            var skill = Assert.Single(entry.Service.SkillManager.GetAllInstantiatedSkills());
+            var skill = Assert.Single(entry.Service.SkillManager.GetAllInstantiatedSkills(), s => s.CurrentPhase != SkillPhase.Sleep);
             Assert.Equal(SkillPhase.Start, skill.CurrentPhase);
             Assert.Equal(4f, skill.RemainTime);
             Assert.False(entry.Model.Weapon.ReadyToUse);

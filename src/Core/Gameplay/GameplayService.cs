@@ -26,6 +26,27 @@ namespace GALDETRO.Core.Gameplay
         [SerializeField]
         private LensEffectService lensEffect;
 
+        [SerializeField]
+        private GameplayOutcomeService gameplayOutcome;
+
+        [SerializeField]
+        private GlobalEventHub globalEventHub;
+
+        [SerializeField]
+        private SaveMe saveMe;
+
+        [SerializeField]
+        private PowerupService powerup;
+
+        [SerializeField]
+        private RunningMileStoneTracker runningMileStoneTracker;
+
+        [SerializeField]
+        private HighScoreDetector highScoreDetector;
+
+        [SerializeField]
+        private DeadScreenShot deadScreenShot;
+
         public IRoadElementService RoadElement
         {
             get { return roadElement.EncapsulatedClass; }
@@ -58,37 +79,37 @@ namespace GALDETRO.Core.Gameplay
 
         public IPowerupService Powerup
         {
-            get { return null; }
+            get { return powerup; }
         }
 
         public IGameplayOutcomeService GameplayOutcome
         {
-            get { return null; }
+            get { return gameplayOutcome; }
         }
 
         public IGlobalEventHub GlobalEventHub
         {
-            get { return null; }
+            get { return globalEventHub; }
         }
 
         public ISaveMe SaveMe
         {
-            get { return null; }
+            get { return saveMe; }
         }
 
         public IRunningMileStoneTracker RunningMileStoneTracker
         {
-            get { return null; }
+            get { return runningMileStoneTracker; }
         }
 
         public IHighScoreDetector HighScoreDetector
         {
-            get { return null; }
+            get { return highScoreDetector; }
         }
 
         public IDeadScreenShot DeadScreenShot
         {
-            get { return null; }
+            get { return deadScreenShot; }
         }
 
         public ILensEffectService LensEffect

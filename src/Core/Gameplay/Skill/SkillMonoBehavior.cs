@@ -107,6 +107,8 @@ namespace GALDETRO.Core.Gameplay.Skill
             if (currentPhase == SkillPhase.Finish)
             {
                 currentPhase = SkillPhase.Sleep;
+                // Time left over from an early stop does not carry into the next activation.
+                remainTime = 0f;
                 // The object is hidden only when Deactivate ends in Sleep; a hook that keeps
                 // Finish keeps it visible.
                 gameObject.SetActive(false);

@@ -99,6 +99,8 @@ namespace GALDETRO.Core.Gameplay.Skill
             if (currentPhase == SkillPhase.Finish)
             {
                 currentPhase = SkillPhase.Sleep;
+                // Time left over from an early stop does not carry into the next activation.
+                remainTime = 0f;
             }
         }
 
