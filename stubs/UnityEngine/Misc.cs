@@ -290,3 +290,40 @@ namespace UnityEngine
         public float time { get; set; } = 5f;
     }
 }
+
+namespace UnityEngine
+{
+    /// <summary>Holds the texture offsets set on it; mainTextureOffset is the "_MainTex" one, as in Unity.</summary>
+    public class Material : Object
+    {
+        private readonly Dictionary<string, Vector2> textureOffsets = new Dictionary<string, Vector2>();
+
+        public Vector2 mainTextureOffset
+        {
+            get { return GetTextureOffset("_MainTex"); }
+            set { SetTextureOffset("_MainTex", value); }
+        }
+
+        public void SetTextureOffset(string name, Vector2 value)
+        {
+            textureOffsets[name] = value;
+        }
+
+        public Vector2 GetTextureOffset(string name)
+        {
+            Vector2 value;
+            return textureOffsets.TryGetValue(name, out value) ? value : Vector2.zero;
+        }
+    }
+
+    /// <summary>Holds its material; as in Unity, the renderer has one of its own from the first use.</summary>
+    public class MeshRenderer : Component
+    {
+        private Material materialValue;
+
+        public Material material
+        {
+            get { return materialValue ?? (materialValue = new Material()); }
+        }
+    }
+}

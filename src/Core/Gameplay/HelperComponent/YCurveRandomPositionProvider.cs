@@ -18,7 +18,7 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
             get
             {
                 var originalPosition = originalPositionProvider.Position;
-                float xAxis = originalPositionProvider.Position.x;
+                float xAxis = originalPosition.x;
                 float leftBound = xAxis - leftDistance;
                 float rightBound = xAxis + rightDistance;
                 float randomXPosition = Random.Range(leftBound, rightBound);
