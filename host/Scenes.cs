@@ -190,6 +190,7 @@ namespace Host
             Equipment(root);
             PlayerMovement(root, player, gameplayController);
             Services(service, gameplayService, ui);
+            Backgrounds(root);
 
             Awake(root);
         }
