@@ -19,6 +19,7 @@ namespace Host
             Engine.RegisterAsset(Data + "PlayerDataManager_ASSET", PlayerData());
             Engine.RegisterAsset(Data + "DailyBonusDefinition", DailyBonus());
             Road();
+            GreenPower();
             GameData();
             Quest("CollectGears", "Collect {0} gears", "Gears collected: {0}", QuestCriterion.CollectGears, 100, -1, false, GameCurrency.Gear, 50);
             Quest("RunDistance", "Run {0} m in one game", "Distance: {0}", QuestCriterion.RunDistance, 500, -1, true, GameCurrency.Diamond, 5);

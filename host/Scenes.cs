@@ -188,6 +188,7 @@ namespace Host
             ui.AddComponent<WeaponTriggerer>();
             Equipment(root);
             PlayerMovement(root, player, gameplayController);
+            GreenPower(root, gameplayService);
 
             Awake(root);
         }

@@ -122,6 +122,14 @@ namespace UnityEngine
             return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         }
 
+        // Moves current toward target by at most maxDistanceDelta, never past it.
+        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+        {
+            var d = target - current;
+            var distance = Mathf.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+            return distance <= maxDistanceDelta ? target : current + d * (maxDistanceDelta / distance);
+        }
+
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);

@@ -18,6 +18,14 @@ namespace GALDETRO.Core.Collision
 			Bottom = bottom;
 		}
 
+		/// <summary>
+		/// A ray that looks left only: it spans from position.x - left to position.x.
+		/// </summary>
+		public SimpleRay(SimpleRayDirection direction, Vector2 position, float left)
+			: this(direction, position, left, 0, 0, 0)
+		{
+		}
+
 		public SimpleRayDirection Direction
 		{ 
 			get;

@@ -26,6 +26,12 @@ namespace GALDETRO.Core.Gameplay
         [SerializeField]
         private LensEffectService lensEffect;
 
+        [SerializeField]
+        private GreenPowerService greenPower;
+
+        [SerializeField]
+        private ExplosionService explosion;
+
         public IRoadElementService RoadElement
         {
             get { return roadElement.EncapsulatedClass; }
@@ -38,7 +44,7 @@ namespace GALDETRO.Core.Gameplay
 
         public IExplosionService Explosion
         {
-            get { return null; }
+            get { return explosion; }
         }
 
         public ISkillManager SkillManager
@@ -48,7 +54,7 @@ namespace GALDETRO.Core.Gameplay
 
         public IGreenPowerService GreenPower
         {
-            get { return null; }
+            get { return greenPower; }
         }
 
         public IRoadSegmentDataService RoadSegmentData

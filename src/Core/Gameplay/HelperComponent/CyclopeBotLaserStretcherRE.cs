@@ -89,6 +89,12 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
                     break;
                 }
             }
+            // The last step inside the loop falls short of t == duration, so the full length is
+            // set here.
+            if (isActiveAndEnabled)
+            {
+                CurrentMaxLeft = targetMaxLeft;
+            }
             stretching = false;
         }
 

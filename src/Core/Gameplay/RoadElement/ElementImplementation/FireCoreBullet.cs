@@ -37,10 +37,11 @@ namespace GALDETRO.Core.Gameplay.RoadElement.ElementImplementation
 
         public void Update()
         {
-            // Invokes onMissedTarget on every frame while the target is inactive, for example
-            // after it has returned to the pool.
-            if(!targetRoadElement.ActiveSelf)
+            // Invokes onMissedTarget once when the target goes inactive, for example after it
+            // has returned to the pool; the bullet then has no right target.
+            if(targetRoadElement != null && !targetRoadElement.ActiveSelf)
             {
+                targetRoadElement = null;
                 onMissedTarget.Invoke();
             }
         }
