@@ -191,6 +191,7 @@ namespace Host
             PlayerMovement(root, player, gameplayController);
             Services(service, gameplayService, ui);
             Backgrounds(root);
+            GreenPower(root, gameplayService);
 
             Awake(root);
         }

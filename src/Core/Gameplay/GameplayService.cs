@@ -47,6 +47,12 @@ namespace GALDETRO.Core.Gameplay
         [SerializeField]
         private DeadScreenShot deadScreenShot;
 
+        [SerializeField]
+        private GreenPowerService greenPower;
+
+        [SerializeField]
+        private ExplosionService explosion;
+
         public IRoadElementService RoadElement
         {
             get { return roadElement.EncapsulatedClass; }
@@ -59,7 +65,7 @@ namespace GALDETRO.Core.Gameplay
 
         public IExplosionService Explosion
         {
-            get { return null; }
+            get { return explosion; }
         }
 
         public ISkillManager SkillManager
@@ -69,7 +75,7 @@ namespace GALDETRO.Core.Gameplay
 
         public IGreenPowerService GreenPower
         {
-            get { return null; }
+            get { return greenPower; }
         }
 
         public IRoadSegmentDataService RoadSegmentData
