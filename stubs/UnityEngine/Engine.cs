@@ -226,7 +226,7 @@ namespace UnityEngine
                 return;
             foreach (var g in Tree(go).ToList())
             {
-                if (!g.activeSelfValue || g.destroyed)
+                if ((g != go && !g.activeSelfValue) || g.destroyed)
                     continue;
                 foreach (var c in g.components.ToArray())
                 {
