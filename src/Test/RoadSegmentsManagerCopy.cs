@@ -20,6 +20,10 @@ namespace GALDETRO.Test
         [ContextMenu("Copy")]
         private void Copy()
         {
+            for (int index = startIndex; index <= endIndex; index++)
+            {
+                Copy(index);
+            }
         }
 
 

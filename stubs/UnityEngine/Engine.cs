@@ -16,7 +16,7 @@ namespace UnityEngine
 
         private static readonly List<GameObject> roots = new List<GameObject>();
         private static readonly HashSet<GameObject> persistent = new HashSet<GameObject>();
-        private static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         private static readonly Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly Dictionary<(Type, string, int), MethodInfo> messages = new Dictionary<(Type, string, int), MethodInfo>();
@@ -24,6 +24,9 @@ namespace UnityEngine
         public static string PersistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "galdetro-data");
 
         public static string SceneName { get; private set; }
+
+        /// <summary>What the editor's gizmo calls drew, one line a shape, such as "WireCube 1,2,0 3,4,0"; cleared by Reset.</summary>
+        public static readonly List<string> DrawnGizmos = new List<string>();
 
         /// <summary>A scene that the game asked for, loaded when the next frame starts.</summary>
         public static string PendingScene { get; set; }
@@ -97,6 +100,7 @@ namespace UnityEngine
             coroutines.Clear();
             PendingScene = null;
             assets.Clear();
+            DrawnGizmos.Clear();
             Time.Reset();
         }
 

@@ -175,6 +175,24 @@ namespace UnityEngine
             return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
         }
 
+        // Degrees in [0, 360), the angles that Euler takes back to this rotation.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double ex = Math.Asin(Mathf.Clamp(2f * (w * x - y * z), -1f, 1f));
+                double ey = Math.Atan2(2f * (w * y + x * z), 1f - 2f * (x * x + y * y));
+                double ez = Math.Atan2(2f * (w * z + x * y), 1f - 2f * (x * x + z * z));
+                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+            }
+        }
+
+        private static float Degrees(double radians)
+        {
+            float degrees = (float)(radians / Mathf.Deg2Rad) % 360f;
+            return degrees < 0f ? degrees + 360f : degrees;
+        }
+
         public static Quaternion Inverse(Quaternion q)
         {
             float lengthSquared = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;

@@ -93,21 +93,28 @@ namespace UnityEngine
             text = System.Text.Encoding.UTF8.GetString(bytes);
         }
 
-        public string text { get; private set; }
-        public byte[] bytes { get; private set; }
+        public string text { get; internal set; }
+        public byte[] bytes { get; internal set; }
     }
 
-    /// <summary>Editor drawing: nothing is drawn.</summary>
+    /// <summary>Editor drawing: nothing is drawn; each shape is recorded in Engine.DrawnGizmos.</summary>
     public static class Gizmos
     {
         public static Color color { get; set; }
 
         public static void DrawLine(Vector3 from, Vector3 to)
         {
+            Record("Line", from, to);
         }
 
         public static void DrawWireCube(Vector3 center, Vector3 size)
         {
+            Record("WireCube", center, size);
+        }
+
+        private static void Record(string shape, Vector3 a, Vector3 b)
+        {
+            Engine.DrawnGizmos.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1},{2},{3} {4},{5},{6}", shape, a.x, a.y, a.z, b.x, b.y, b.z));
         }
     }
 
@@ -148,7 +155,7 @@ namespace UnityEngine
     {
     }
 
-    public class Texture2D : Object
+    public class Texture2D : Texture
     {
     }
 
@@ -288,5 +295,54 @@ namespace UnityEngine
     public class TrailRenderer : Component
     {
         public float time { get; set; } = 5f;
+    }
+}
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+    }
+}
+
+namespace UnityEditor
+{
+    using System.IO;
+    using System.Linq;
+    using UnityEngine;
+
+    /// <summary>
+    /// Stand-in for the editor's asset database (UnityEditor), for text assets: the file of the
+    /// asset registered under Resources path P is Assets/Resources/P.txt under the data folder,
+    /// written from the asset when its path is first asked for in a run. Refresh imports those
+    /// files into their assets again.
+    /// </summary>
+    public static class AssetDatabase
+    {
+        private static readonly Dictionary<string, TextAsset> files = new Dictionary<string, TextAsset>();
+
+        public static string GetAssetPath(Object asset)
+        {
+            var resourcePath = Engine.assets.FirstOrDefault(pair => pair.Value == asset).Key;
+            if (!(asset is TextAsset textAsset) || resourcePath == null)
+                return "";
+            var file = Path.Combine(Application.persistentDataPath, "Assets", "Resources", resourcePath + ".txt");
+            if (!files.ContainsKey(file))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllBytes(file, textAsset.bytes);
+                files[file] = textAsset;
+            }
+            return file;
+        }
+
+        public static void Refresh()
+        {
+            foreach (var file in files.Where(f => File.Exists(f.Key)))
+            {
+                file.Value.bytes = File.ReadAllBytes(file.Key);
+                file.Value.text = System.Text.Encoding.UTF8.GetString(file.Value.bytes);
+            }
+        }
     }
 }

@@ -34,6 +34,7 @@ namespace Game.Tests
             (typeof(GALDETRO.Core.Architecture.FirstWakeComponent), "wokenTypes"),
             (typeof(GALDETRO.Core.Gameplay.Model.GameplaySettingService), "currentGameplaySetting"),
             (typeof(GALDETRO.Core.Gameplay.RoadElement.RoadSegmentDataManagerProvider), "roadSegmentDataManager"),
+            (typeof(GALDETRO.DevTool.LevelDesign.PlayerIllustrationConfiguration), "instance"),
         };
 
         protected HostTest(string scene = "empty")

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -30,6 +31,20 @@ namespace GALDETRO.Core.Architecture.ParametersTable
             var parameter = parameters.Find(p => p.key == key);
             value = parameter == null ? null : parameter.value;
             return parameter != null;
+        }
+
+        /// <summary>
+        /// Replaces the parameters with the keys and values of another table.
+        /// </summary>
+        public void SetValues(IParametersTableListableKeys source)
+        {
+            parameters.Clear();
+            foreach (var key in source.Keys)
+            {
+                object value;
+                source.TryGetValue(key, out value);
+                parameters.Add(new Parameter { key = key, value = Convert.ToString(value, CultureInfo.InvariantCulture) });
+            }
         }
     }
 }
