@@ -36,6 +36,7 @@ namespace Game.Tests
             (typeof(GALDETRO.Core.GameData.PowerupsManager), "instance"),
             (typeof(GALDETRO.Core.GameData.RevivalConfiguration), "instance"),
             (typeof(GALDETRO.Core.Gameplay.RoadElement.RoadSegmentDataManagerProvider), "roadSegmentDataManager"),
+            (typeof(GALDETRO.DevTool.LevelDesign.PlayerIllustrationConfiguration), "instance"),
         };
 
         protected HostTest(string scene = "empty")
