@@ -22,7 +22,7 @@ namespace Host
             var bullet = GreenPowerObject<FireCoreBullet>(FireCoreBulletPrefab);
             Commands.SetMember(bullet, "follower", Add<Follower>(bullet.gameObject));
             Commands.SetMember(bullet.GetComponent<Follower>(), "speed", 30f);
-            Commands.AddListener(Get(bullet, "onMissedTarget"), bullet, "GoBackToPool", null);
+            Commands.AddListener(Commands.GetMember(bullet, "onMissedTarget"), bullet, "GoBackToPool", null);
 
             Add<GreenPowerHorizontalSleep>(GreenPowerObject<DemoGreenPower>(DemoGreenPowerPrefab).gameObject);
             Commands.SetMember(Add<ExplosiveObject>(Prefab(ExplosionPrefab)), "lifeTime", 0.5f);

@@ -29,7 +29,7 @@ namespace Host
             Add<RoadElementCommonEvents>(obstacle);
 
             var pickup = RoadElement(1, new Vector2(1, 1));
-            Commands.AddListener(Get(Add<HitPlayerTriggerRE>(pickup), "onHitPlayerEvent"), pickup.GetComponent<RoadElementModel>(), "GoBackToPool", null);
+            Commands.AddListener(Commands.GetMember(Add<HitPlayerTriggerRE>(pickup), "onHitPlayerEvent"), pickup.GetComponent<RoadElementModel>(), "GoBackToPool", null);
 
             var parameters = RoadElement(2, new Vector2(1, 1));
             Add<RoadElementParametersDispatcher>(parameters);
@@ -77,11 +77,6 @@ namespace Host
         private static T Add<T>(GameObject go) where T : Component
         {
             return (T)Engine.AddComponent(go, typeof(T), c => Engine.SendMessage(c, "Reset"));
-        }
-
-        private static object Get(object target, string field)
-        {
-            return target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
         }
 
         /// <summary>An element prefab with its model, placement, recycling and a collider on the road element layer.</summary>

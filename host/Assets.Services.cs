@@ -33,7 +33,7 @@ namespace Host
             Engine.RegisterAsset("Skills/DemoSkill", ScriptableObject.CreateInstance<DemoSkill>());
 
             var powerup = RoadElement(PowerupElementId, new Vector2(1, 1));
-            var trigger = Get(Add<HitPlayerTriggerRE>(powerup), "onHitPlayerEvent");
+            var trigger = Commands.GetMember(Add<HitPlayerTriggerRE>(powerup), "onHitPlayerEvent");
             Commands.AddListener(trigger, Add<PowerupActivatorRE>(powerup), "Activate", null);
             Commands.AddListener(trigger, powerup.GetComponent<RoadElementModel>(), "GoBackToPool", null);
         }

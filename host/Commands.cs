@@ -201,7 +201,7 @@ namespace Host
         }
 
         /// <summary>Reads a member; a dotted name such as "tag.tagsMask" or "groups.0.name" goes into nested objects.</summary>
-        private static object GetMember(object owner, string path)
+        public static object GetMember(object owner, string path)
         {
             foreach (var name in path.Split('.'))
                 owner = GetValue(owner, name);

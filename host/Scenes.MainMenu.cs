@@ -140,7 +140,7 @@ namespace Host
             equipment.AddComponent<CapeBuffLoader>();
             equipment.AddComponent<WeaponLoader>();
             var ui = root.transform.Find("UI").gameObject;
-            Commands.AddListener(Get(ui.GetComponent<WeaponTriggerer>(), "onWeaponTriggered"), equipment.AddComponent<WeaponSkillActivator>(), "TryActivate", null);
+            Commands.AddListener(Commands.GetMember(ui.GetComponent<WeaponTriggerer>(), "onWeaponTriggered"), equipment.AddComponent<WeaponSkillActivator>(), "TryActivate", null);
             var portrait = Child(ui, "Portrait", true).AddComponent<CharacterPortraitSetter>();
             Set(portrait, "image", portrait.gameObject.AddComponent<Image>());
         }

@@ -100,7 +100,7 @@ namespace Host
             Set(day, "gearSprite", new Sprite { name = "Gear" });
             Set(day, "diamondSprite", new Sprite { name = "Diamond" });
             Set(day, "energySprite", new Sprite { name = "Energy" });
-            Commands.AddListener(Get(dailyBonus.AddComponent<DailyBonusTrigger>(), "onDailyBonus"), panel, "SetActive", "true");
+            Commands.AddListener(Commands.GetMember(dailyBonus.AddComponent<DailyBonusTrigger>(), "onDailyBonus"), panel, "SetActive", "true");
 
             Awake(entry, PlatformServices(), dailyBonus, MainMenu());
         }
@@ -249,11 +249,6 @@ namespace Host
         private static void Set(object target, string member, object value)
         {
             Commands.SetMember(target, member, value);
-        }
-
-        private static object Get(object target, string member)
-        {
-            return target.GetType().GetField(member, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
         }
     }
 }

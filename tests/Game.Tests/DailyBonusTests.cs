@@ -61,7 +61,7 @@ namespace Game.Tests
         public void DayCellIsCheckedForDaysBeforeTheStreakDay()
         {
             var bonus = PlayerDataManager.Instance.DailyBonusProgress.Data;
-            typeof(DailyProgressData).GetField("lastDayNumber", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(bonus, 2);
+            Host.Commands.SetMember(bonus, "lastDayNumber", 2);
 
             Run("active DailyBonus/Panel/Day1 false", "active DailyBonus/Panel/Day1 true");
 

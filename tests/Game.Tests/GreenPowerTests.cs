@@ -76,7 +76,7 @@ namespace Game.Tests
             Run("add Log Test_Log", "set Log Test_Log logMessage missed");
             var prototype = Resources.Load<GameObject>(Assets.FireCoreBulletPrefab).GetComponent<FireCoreBullet>();
             Commands.SetMember(prototype, "onMissedTarget", new UnityEvent());
-            Commands.AddListener(typeof(FireCoreBullet).GetField("onMissedTarget", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(prototype), Engine.Find("Log").GetComponent<Test_Log>(), "Log", null);
+            Commands.AddListener(Commands.GetMember(prototype, "onMissedTarget"), Engine.Find("Log").GetComponent<Test_Log>(), "Log", null);
             var target = Spawn(4, 10).GetComponent<RoadElementModel>();
 
             ((FireCoreBullet)Entry.Service.GreenPower.GreenPowerManager.TakeGreenPowerObject(prototype)).Activate(Vector3.zero, target);

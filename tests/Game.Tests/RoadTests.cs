@@ -42,7 +42,7 @@ namespace Game.Tests
             var log = prefab.AddComponent<Test_Log>();
             Commands.SetMember(log, "logMessage", message);
             var component = prefab.GetComponent<T>() ?? prefab.AddComponent<T>();
-            Commands.AddListener(typeof(T).GetField(eventField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(component), log, "Log", null);
+            Commands.AddListener(Commands.GetMember(component, eventField), log, "Log", null);
             return component;
         }
 
@@ -107,7 +107,7 @@ namespace Game.Tests
             Play(420);
             var body = Live("RoadElement 2").First().transform.Find("Body");
             Assert.Equal(2, body.localScale.x);
-            Assert.Equal(0.5f, typeof(GALDETRO.Core.HelperClasses.TimeTrigger).GetField("countDownTime", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(body.GetComponent<TimeTriggerRE>()));
+            Assert.Equal(0.5f, Commands.GetMember(body.GetComponent<TimeTriggerRE>(), "countDownTime"));
             body.localPosition = new Vector3(3, 3, 0);
             Entry.Service.RoadElement.RoadElementPool.PushInstance(body.parent.GetComponent<RoadElementModel>());
             var reused = Entry.Service.RoadElement.RoadElementSpawner.Spawn(new RoadElementDataCommon(2, new RoadElementTransform { ScaleX = 1, ScaleY = 1 }, null, null), Entry.Service.RoadSegment.Pool.TakeInstance(true).RoadSegmentModel);
@@ -159,7 +159,7 @@ namespace Game.Tests
         {
             var handler = Prefab(0).AddComponent<RoadElementMessageHandler>();
             Commands.SetMember(handler, "handlingMessage", "Die");
-            Commands.AddListener(typeof(RoadElementMessageHandler).GetField("onReceivedMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(handler), Prefab(0).GetComponent<RoadElementModel>(), "GoBackToPool", null);
+            Commands.AddListener(Commands.GetMember(handler, "onReceivedMessage"), Prefab(0).GetComponent<RoadElementModel>(), "GoBackToPool", null);
             Commands.SetMember(Prefab(0).GetComponent<RoadElementModel>(), "weakPointOffset", new Vector3(0, 1, 0));
             Play(70);
             var element = Live("RoadElement 0").First().GetComponent<IRoadElementModel>();
