@@ -6,7 +6,6 @@ using GALDETRO.Core;
 using GALDETRO.Core.GameData;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.HelperComponent;
-using GALDETRO.Core.Gameplay.Skill;
 using GALDETRO.Core.MainMenu.HelperComponent;
 using Spine.Unity;
 using UnityEngine;
@@ -34,7 +33,7 @@ namespace Host
                 "name", "Weapon " + i, "levels.levels", weaponLevels,
                 "weaponObject", Prefab("Weapon" + i, typeof(WeaponPositionSetter), "weaponRootPosition"),
                 "weaponMainMenuObject", Prefab("MenuWeapon" + i, typeof(MainMenuWeaponPositionSetter), "weaponRootPosition"),
-                "skillObject", Prefab("WeaponSkill" + i, typeof(SimpleSkillMonoBehavior)).GetComponent<SimpleSkillMonoBehavior>()));
+                "skillObject", WeaponSkill(i)));
 
             var petLevels = new List<BuffLevelInfo> { BuffLevel(0, BuffProperty.GoldCoinValue, 1, "Gold coins +1") };
             Manager<PetsManager, PetPrototype>(new[] { Cost(100), Cost(5, GameCurrency.Diamond) }, i => New<PetPrototype>(

@@ -1,11 +1,13 @@
-// The green power assets: the FireCore bullet, the demo green power, the explosion, and the road
-// elements 3 (a FireCore gun) and 4 (a Cyclope bot with its laser, which explodes).
+// The green power assets: the FireCore bullet, the demo green power, the explosion, the road
+// element 4 (a Cyclope bot whose laser stretches as the player nears it, which explodes), and the
+// weapons' skills (a FireCore gun).
 using GALDETRO.Core.Collision;
 using GALDETRO.Core.Gameplay.Explosion;
 using GALDETRO.Core.Gameplay.GreenPower;
 using GALDETRO.Core.Gameplay.HelperComponent;
 using GALDETRO.Core.Gameplay.RoadElement;
 using GALDETRO.Core.Gameplay.RoadElement.ElementImplementation;
+using GALDETRO.Core.Gameplay.Skill;
 using GALDETRO.Test;
 using UnityEngine;
 
@@ -27,14 +29,6 @@ namespace Host
             Add<GreenPowerHorizontalSleep>(GreenPowerObject<DemoGreenPower>(DemoGreenPowerPrefab).gameObject);
             Commands.SetMember(Add<ExplosiveObject>(Prefab(ExplosionPrefab)), "lifeTime", 0.5f);
 
-            var gun = Child(RoadElement(3, new Vector2(1, 1)), "Gun");
-            gun.SetActive(false);
-            Commands.SetMember(Add<TransformPositionProvider>(gun), "targetTransform", gun.transform);
-            var fireCoreGun = Add<FireCoreGun>(gun);
-            Commands.SetMember(fireCoreGun, "tagsFilter.tagsMask", (int)RoadElementTag.Tag.Enemy);
-            Commands.SetMember(fireCoreGun, "bulletPrototype", bullet);
-            Commands.SetMember(fireCoreGun, "positionProvider", gun.GetComponent<TransformPositionProvider>());
-
             var bot = RoadElement(4, new Vector2(1, 1));
             Commands.SetMember(bot.GetComponent<RoadElementModel>(), "tags.tagsMask", (int)(RoadElementTag.Tag.Enemy | RoadElementTag.Tag.StationaryEnemy));
             var laser = Child(bot, "Laser");
@@ -47,6 +41,24 @@ namespace Host
             Commands.SetMember(Add<TransformPositionProvider>(bot), "targetTransform", bot.transform);
             Commands.SetMember(Add<PoolingExploderRE>(bot), "explosionPrototype", Resources.Load<GameObject>(ExplosionPrefab).GetComponent<ExplosiveObject>());
             Commands.SetMember(bot.GetComponent<PoolingExploderRE>(), "positionProvider", bot.GetComponent<TransformPositionProvider>());
+            var sense = Add<PlayerSenseRE>(bot);
+            Commands.SetMember(sense, "distanceParameter.defaultValue", 10f);
+            Commands.AddListener(Commands.GetMember(sense, "inRangeEvent"), stretcher, "Stretch", null);
+        }
+
+        /// <summary>A weapon's skill: a FireCore gun at the player's weak point, inactive, that fires at enemies while the skill runs.</summary>
+        private static SimpleSkillMonoBehavior WeaponSkill(int id)
+        {
+            var skill = Add<SimpleSkillMonoBehavior>(Prefab("Prefabs/WeaponSkill" + id));
+            var gun = Child(skill.gameObject, "Gun");
+            gun.SetActive(false);
+            var fireCoreGun = Add<FireCoreGun>(gun);
+            Commands.SetMember(fireCoreGun, "tagsFilter.tagsMask", (int)RoadElementTag.Tag.Enemy);
+            Commands.SetMember(fireCoreGun, "bulletPrototype", Resources.Load<GameObject>(FireCoreBulletPrefab).GetComponent<FireCoreBullet>());
+            Commands.SetMember(fireCoreGun, "positionProvider", Add<PlayerWeakPoinPositionProvider>(gun));
+            Commands.AddListener(Commands.GetMember(skill, "OnFirstActivateEvent"), fireCoreGun, "StartFire", null);
+            Commands.AddListener(Commands.GetMember(skill, "OnDeactivateEvent"), fireCoreGun, "StopFire", null);
+            return skill;
         }
 
         /// <summary>A green power prefab with a small round collider on the "GreenPower" layer that carries the object as its message object.</summary>

@@ -18,7 +18,10 @@ namespace Host
     {
         public const string RoadSegmentPrefab = "Prefabs/RoadSegment";
 
-        /// <summary>Element 0 is an obstacle that knocks the player back, 1 a pickup that goes when touched, 2 an element with parameters.</summary>
+        /// <summary>
+        /// Element 0 is an obstacle that knocks the player back, 1 a pickup that goes when touched, 2 an element with parameters.
+        /// Segment 0 also places the powerup and the Cyclope bot (green power assets), so that a run meets each.
+        /// </summary>
         private static void Road()
         {
             var segment = Prefab(RoadSegmentPrefab);
@@ -39,7 +42,7 @@ namespace Host
             Commands.SetMember(Add<TimeTriggerRE>(body), "countDownTimeParameter.key", "time");
             Add<ResetableTransform>(body);
 
-            Segment(0, 30, new[] { (0, 10f), (1, 20f) }, null);
+            Segment(0, 30, new[] { (PowerupElementId, 5f), (0, 10f), (4, 18f), (1, 20f) }, null);
             Segment(1, 20, new[] { (1, 10f), (2, 15f) }, new Dictionary<string, string> { { "scale", "2" }, { "time", "0.5" } });
             Segment(2, 10, new (int, float)[0], null);
 

@@ -28,6 +28,9 @@ namespace Host
             Quest("ScoreWithCharacter1", "Score {0} with character 1", "Score: {0}", QuestCriterion.Score, 1000, 1, false, GameCurrency.Gear, 100);
             Quest("GetPet", "Get a pet", "Pets: {0}", QuestCriterion.GetPet, 1, -1, false, GameCurrency.Diamond, 2);
             Quest("GetEquipments", "Get {0} equipments", "Equipments: {0}", QuestCriterion.GetEquiqments, 2, -1, false, GameCurrency.Gear, 200);
+            Quest("Jump", "Jump {0} times", "Jumps: {0}", QuestCriterion.PerformJump, 20, -1, false, GameCurrency.Gear, 50);
+            Quest("Dive", "Dive {0} times", "Dives: {0}", QuestCriterion.PerformDive, 20, -1, false, GameCurrency.Gear, 50);
+            Quest("UseSaveMe", "Save yourself {0} times", "Saves: {0}", QuestCriterion.UseSaveMe, 3, -1, false, GameCurrency.Diamond, 2);
         }
 
         /// <summary>Quests are registered under "Quests/NAME"; their saved state goes to the file "QuestNAME".</summary>
@@ -62,13 +65,14 @@ namespace Host
             return layers;
         }
 
-        /// <summary>The progress assets with their default data: a starting wallet, character 0 owned and equipped, nothing else equipped.</summary>
+        /// <summary>The progress assets with their default data: a starting wallet, character 0 and weapon 0 owned and equipped, nothing else equipped.</summary>
         private static PlayerDataManager PlayerData()
         {
             var manager = ScriptableObject.CreateInstance<PlayerDataManager>();
             var character = Progress<CharacterProgress>(manager, "characterProgress");
             Commands.SetMember(character, "defaultData.unlockedObjects", new List<PlayerOwnedObject> { new PlayerOwnedObject(0, 0) });
-            foreach (var owned in new[] { "petProgress", "weaponProgress", "capeProgress" })
+            Commands.SetMember(Progress<WeaponProgress>(manager, "weaponProgress"), "defaultData.unlockedObjects", new List<PlayerOwnedObject> { new PlayerOwnedObject(0, 0) });
+            foreach (var owned in new[] { "petProgress", "capeProgress" })
                 Commands.SetMember(Progress<ScriptableObject>(manager, owned), "defaultData.currentObjectIdInList", -1);
             var finance = Progress<FinanceProgress>(manager, "financeProgress");
             Commands.SetMember(finance, "defaultData.gears", 500f);

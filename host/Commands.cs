@@ -1,12 +1,14 @@
 // The host's commands, one a line, standing for what the Unity editor and player do: run frames,
 // load scenes, add components, set inspector values, run context menus, call methods, wire
-// events. An unknown path, type or member prints one error line and the host goes on.
+// events. A word in double quotes may hold spaces. An unknown path, type or member prints one
+// error line and the host goes on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -25,7 +27,8 @@ namespace Host
 
         public static void Run(string line)
         {
-            var words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            // A word in double quotes may hold spaces, as the names of pooled objects do.
+            var words = Regex.Matches(line, "\"([^\"]*)\"|\\S+").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
             if (words.Length == 0)
                 return;
             try

@@ -28,7 +28,7 @@ namespace Host
             Set(service, "roadSegment", segments);
             Set(service, "roadSegmentData", road.AddComponent<RoadSegmentDataService>());
 
-            Set(road.AddComponent<AllRoadElementLoader>(), "elementIds", new[] { 0, 1, 2, 3, 4, Assets.PowerupElementId });
+            Set(road.AddComponent<AllRoadElementLoader>(), "elementIds", new[] { 0, 1, 2, 4, Assets.PowerupElementId });
             Set(road.AddComponent<RoadSegmentControllerInitializer>(), "roadSegmentControllerEncapsulator", Resources.Load<GameObject>(Assets.RoadSegmentPrefab).GetComponent<RoadSegmentController>());
             Set(controller, "roadSegmentPaverController", road.AddComponent<RoadSegmentPaverController>());
             var bonus = road.AddComponent<BonusRoadSegmentPaver>();

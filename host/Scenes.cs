@@ -71,7 +71,7 @@ namespace Host
             var questList = Child(entry, "Quests", true).AddComponent<QuestList>();
             var quests = new List<QuestScriptableObject>();
             var rows = new List<QuestView>();
-            foreach (var name in new[] { "CollectGears", "RunDistance", "ScoreWithCharacter1", "GetPet", "GetEquipments" })
+            foreach (var name in new[] { "CollectGears", "RunDistance", "ScoreWithCharacter1", "GetPet", "GetEquipments", "Jump", "Dive", "UseSaveMe" })
             {
                 quests.Add(Resources.Load<QuestScriptableObject>("Quests/" + name));
                 var row = Child(questList.gameObject, name, true).AddComponent<QuestView>();
@@ -162,6 +162,8 @@ namespace Host
             Set(gameplayController, "updateWorkflow", controller.AddComponent<UpdateWorkflow>());
             Set(gameplayController, "roadline", controller.AddComponent<RoadlineController>());
             controller.AddComponent<SimpleCollisionSystemUpdater>();
+            controller.AddComponent<QuestUpdaterAgentJumpDive>();
+            controller.AddComponent<QuestUpdaterAgentUseSaveMe>();
             Set(entry, "controller", gameplayController);
             ActionCamera(camera.gameObject, gameplayController);
 

@@ -92,11 +92,10 @@ namespace Game.Tests
         public void EnergyComesBackOneUnitPerIntervalUpToCapacity()
         {
             Restart("empty");
-            var finance = (FinanceProgress)PlayerDataManager.Instance.FinanceProgress;
-            Host.Commands.SetMember(finance, "defaultData.oneEnergyRestoreTimeInSecond", 0.1f);
-            Host.Commands.SetMember(finance, "defaultData.energyAutoRestoreCapacity", 7f);
+            var wallet = PlayerDataManager.Instance.FinanceProgress.Data;
+            wallet.OneEnergyRestoreTimeInSecond = 0.1f;
+            wallet.EnergyAutoRestoreCapacity = 7;
             Run("add Energy EnergyGenerator");
-            var wallet = finance.Data;
 
             var seen = new System.Collections.Generic.List<float> { wallet.Energy };
             for (var frame = 0; frame < 150 && wallet.Energy < 7; frame++)

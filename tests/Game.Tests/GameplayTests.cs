@@ -124,8 +124,8 @@ namespace Game.Tests
             Run("call GameplayEntry/UI GameplayStateSwitcher SwitchToResurrect");
             Assert.Equal(GameplayState.Play, Workflow.GameplayState);
             Assert.True(Player.Health.Alive);
-            Assert.Equal(3f, Player.Health.DamageResistanceTime);
-            Run("frame 181");
+            Assert.Equal(4f, Player.Health.DamageResistanceTime);
+            Run("frame 241");
             Damage(DamageKindToPlayer.Deadly);
             Run("call GameplayEntry/UI GameplayStateSwitcher SwitchToGameOver");
             Assert.Equal(GameplayState.Over, Workflow.GameplayState);

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Explosion;
@@ -30,7 +29,7 @@ namespace Game.Tests
             get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
         }
 
-        /// <summary>Spawns an element at x, off any segment: 1 a pickup, 3 a FireCore gun, 4 a Cyclope bot tagged Enemy, 0 an obstacle.</summary>
+        /// <summary>Spawns an element at x, off any segment: 1 a pickup, 4 a Cyclope bot tagged Enemy, 0 an obstacle.</summary>
         private static GameObject Spawn(int id, float x)
         {
             var data = new RoadElementDataCommon(id, new RoadElementTransform { PositionX = x, ScaleX = 1, ScaleY = 1 }, null, null);
@@ -45,29 +44,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FireCoreGunShootsHomingBulletsAtTaggedElementsNearThePlayerUntilStopped()
+        public void AFilledWeaponFiresHomingBulletsAtTheBotForItsEffectTimeThenTheGunStops()
         {
-            var gun = Spawn(3, 1).transform.Find("Gun").GetComponent<FireCoreGun>();
-            var bots = new[] { Spawn(4, 6), Spawn(4, 10) };
-            Spawn(1, 8);
-            var hits = new List<(GameObject, IGreenPowerObject)>();
-            foreach (var bot in bots)
-                bot.GetComponent<RoadElementModel>().OnHitGreenPower += g => hits.Add((bot, g));
+            var hits = new List<(string, IGreenPowerObject)>();
+            Entry.Service.RoadElement.AliveRoadElementManager.OnNewRoadElement += e => e.OnHitGreenPower += g => hits.Add((((Component)e).gameObject.name, g));
+            Run("frame 99", "set GameplayEntry/Model WeaponModel FillProgress 1", "call GameplayEntry/Model MainInputModel DispatchStateChange Ability Down");
+            var gun = Engine.Find("WeaponSkill0(Clone)/Gun");
+            Assert.True(gun.activeInHierarchy);
 
-            Assert.Contains("FireCoreGun inactive", Capture(() => gun.gameObject.SetActive(true)));
-            Assert.False(gun.gameObject.activeSelf);
-
-            gun.StartFire();
-            Run("frame 30");
-            Assert.Equal(2, Roots("FireCoreBullet").Length);
-            Assert.All(bots, bot => Assert.Contains(hits, h => h.Item1 == bot && h.Item2 is FireCoreBullet));
-            Assert.All(Roots("FireCoreBullet"), b => Assert.False(b.activeSelf));
-
-            gun.StopFire();
-            var late = Spawn(4, 8);
-            late.GetComponent<RoadElementModel>().OnHitGreenPower += g => hits.Add((late, g));
-            Run("frame 30");
-            Assert.DoesNotContain(hits, h => h.Item1 == late);
+            Run("frame 60");
+            Assert.Contains(hits, h => h.Item1 == "RoadElement 4(Clone)(Clone)" && h.Item2 is FireCoreBullet);
+            Assert.False(Assert.Single(Roots("FireCoreBullet")).activeSelf);
+            Run("frame 125");
+            Assert.True(gun.activeInHierarchy);
+            Run("frame 15");
+            Assert.False(gun.activeSelf);
+            var count = hits.Count;
+            Run("frame 300");
+            Assert.Equal(count, hits.Count);
         }
 
         [Fact]
@@ -135,22 +129,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CyclopeLaserStretchesToItsFullLengthAndStopsAtTheFirstObstacle()
+        public void TheBotsLaserGrowsAsThePlayerNearsItAndStopsAtTheObstacleOnItsRay()
         {
-            var bot = Spawn(4, 12);
-            var laser = bot.transform.Find("Laser").GetComponent<QuadStretcher>();
-            laser.GetComponent<CyclopeBotLaserStretcherRE>().Stretch();
+            const string bot = "RoadElement 4(Clone)(Clone)";
+            Run("frame 109");
+            Assert.Equal("0", Run("show \"" + bot + "/Laser\" QuadStretcher Left").Trim());
+
             Run("frame 30");
+            var laser = Engine.Find(bot + "/Laser").GetComponent<QuadStretcher>();
+            Assert.Equal(30, laser.GetComponent<CyclopeBotLaserStretcherRE>().CurrentMaxLeft);
+            Assert.Equal(32.4f - 25.5f, laser.Left, 3);
+            Assert.True(Engine.Find(bot + "/LaserTip").activeSelf);
+
+            Run("frame 20");
             Assert.Equal(30, laser.Left);
             Assert.Equal(30, laser.transform.lossyScale.x, 3);
-            Assert.Equal(11.4f - 15, laser.transform.position.x, 3);
-            Assert.False(bot.transform.Find("LaserTip").gameObject.activeSelf);
-
-            Spawn(0, 5);
-            Spawn(0, 8);
-            Run("frame 2");
-            Assert.Equal(11.4f - 8.5f, laser.Left, 3);
-            Assert.True(bot.transform.Find("LaserTip").gameObject.activeSelf);
+            Assert.Equal(32.4f - 15, laser.transform.position.x, 3);
+            Assert.False(Engine.Find(bot + "/LaserTip").activeSelf);
         }
     }
 }

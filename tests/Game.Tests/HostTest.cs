@@ -47,7 +47,7 @@ namespace Game.Tests
             Restart(scene);
         }
 
-        /// <summary>Starts the program again over the same data folder.</summary>
+        /// <summary>Starts the program again over the same data folder, as the host does.</summary>
         protected void Restart(string scene)
         {
             Engine.Reset();
@@ -60,9 +60,7 @@ namespace Game.Tests
                     field.SetValue(null, null);
             }
             AndroidNativeStandIn.Reset();
-            Assets.Register();
-            Scenes.Register();
-            Engine.LoadScene(scene);
+            Program.Start(scene);
         }
 
         protected string Run(params string[] lines)

@@ -66,18 +66,19 @@ namespace Game.Tests
             Assert.DoesNotContain("Exception", Capture(() => Restart("menu")));
             Assert.Equal("Character0", ShownCharacter());
             Assert.Same(CharactersManager.Instance.GetPrototype(0).SkeletonDataAsset, Engine.Find(Character).GetComponent<SkeletonAnimator>().skeletonDataAsset);
-            Assert.Equal(0, Engine.Find(Character + "/CapeSlot").transform.childCount + Engine.Find(Character + "/WeaponSlot").transform.childCount);
+            Assert.Equal(0, Engine.Find(Character + "/CapeSlot").transform.childCount);
+            Assert.True(Active(Character + "/WeaponSlot/MenuWeapon0(Clone)"));
 
             Own(Data.CharacterProgress.Data, 2);
             Own(Data.CapeProgress.Data, 1);
-            Own(Data.WeaponProgress.Data, 0);
+            Own(Data.WeaponProgress.Data, 1);
             Own(Data.PetProgress.Data, 1);
             Run("menu " + Character + " CharacterBoxChracterViewLoader RefreshCharacterView", "menu MainMenu/CharacterBox/Loaders MainMenuCapeLoader ViewCurrentCape",
                 "menu MainMenu/CharacterBox/Loaders MainMenuWeaponLoader ViewCurrentWeapon", "menu MainMenu/CharacterBox/Loaders MainMenuPetLoader RefreshPet");
 
             Assert.Equal("Character2", ShownCharacter());
             Assert.True(Active(Character + "/CapeSlot/MenuCape1(Clone)"));
-            Assert.True(Active(Character + "/WeaponSlot/MenuWeapon0(Clone)"));
+            Assert.True(Active(Character + "/WeaponSlot/MenuWeapon1(Clone)"));
             Assert.Equal(new Vector3(1.5f, 0, 0), Engine.Find("MenuPet1(Clone)").transform.position);
         }
 

@@ -146,22 +146,6 @@ namespace Game.Tests
         [Fact]
         public void JumpsDivesAndResurrectionsCountTowardTheirQuests()
         {
-            Restart("menu");
-            var quests = new List<QuestScriptableObject>();
-            foreach (var criterion in new[] { QuestCriterion.PerformJump, QuestCriterion.PerformDive, QuestCriterion.UseSaveMe })
-            {
-                var quest = ScriptableObject.CreateInstance<QuestScriptableObject>();
-                quest.name = "Quest" + criterion;
-                Commands.SetMember(quest, "questName", criterion.ToString());
-                Commands.SetMember(quest, "criterion", criterion);
-                Commands.SetMember(quest, "requiredCriterionValue", 5f);
-                Commands.SetMember(quest, "context.characterId", -1);
-                ApplicationEntry.Instance.Service.QuestUpdater.Register(quest);
-                quests.Add(quest);
-            }
-            Run("scene gameplay", "add GameplayEntry/Controller QuestUpdaterAgentJumpDive", "add GameplayEntry/Controller QuestUpdaterAgentUseSaveMe");
-            Start();
-
             Press("Up");
             Press("Up");
             Press("Down");
@@ -170,7 +154,7 @@ namespace Game.Tests
             Entry.Model.Player.Health.ReceiveDamage(new DamageToPlayer { DamgeKind = DamageKindToPlayer.Deadly });
             Run("call GameplayEntry/UI GameplayStateSwitcher SwitchToResurrect");
 
-            Assert.Equal(new[] { 2f, 1f, 1f }, quests.Select(q => q.CriterionValue));
+            Assert.Equal(new[] { "2", "1", "1" }, new[] { 5, 6, 7 }.Select(i => Run("show ApplicationEntry/Quests QuestList quests." + i + ".CriterionValue").Trim()));
         }
 
         [Fact]

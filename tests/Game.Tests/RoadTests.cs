@@ -176,7 +176,7 @@ namespace Game.Tests
             segment.SubtractFromLocalTemporaryOutcome("coins", 1);
             Assert.Equal(2, segment.GetLocalTemporaryOutcome("coins"));
             Assert.Equal(30, segment.RoadSegmentData.Length);
-            Assert.Equal(new[] { 0, 1 }, segment.RoadSegmentData.SortedRoadElements.Select(e => e.ElementId));
+            Assert.Equal(new[] { Assets.PowerupElementId, 0, 4, 1 }, segment.RoadSegmentData.SortedRoadElements.Select(e => e.ElementId));
         }
 
         [Fact]

@@ -135,7 +135,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PowerupDurationsAddBuffsAndAPickedUpPowerupRunsItsSkill()
+        public void PowerupDurationsAddBuffsAndAPowerupRunIntoRunsItsSkillForItsDuration()
         {
             Run("scene gameplay");
             Entry.Model.BuffCollection.AddBuff(BuffProperty.PowerupDuration_0_Wind, 2, false);
@@ -143,12 +143,14 @@ namespace Game.Tests
             Assert.Equal(6, Entry.Service.Powerup.GetDuration(0));
             Assert.Equal(8, Entry.Service.Powerup.GetDuration(4));
 
-            var segment = Entry.Service.RoadSegment.Pool.TakeInstance(true);
-            segment.SetData(new RoadSegmentData(10, 10, 0, new List<RoadElementDataCommon>()), new Vector2(Entry.Model.Player.Location.FootPoint.x + 2, 0));
-            Entry.Service.RoadElement.RoadElementSpawner.Spawn(new RoadElementDataCommon(Assets.PowerupElementId, new RoadElementTransform { ScaleX = 1, ScaleY = 1 }, null, null), segment.RoadSegmentModel);
-            Run("frame 20");
+            Run("frame 90");
+            Assert.Equal("Sleep", Run("show \"Powerup 0(Clone)\" SimpleSkillMonoBehavior CurrentPhase").Trim());
 
-            var skill = Entry.Service.SkillManager.GetAllInstantiatedSkills().Single();
+            Run("frame 10");
+            var skill = Engine.Find("Powerup 0(Clone)").GetComponent<SimpleSkillMonoBehavior>();
+            Assert.Equal(SkillPhase.Start, skill.CurrentPhase);
+            Assert.Equal(6, skill.RemainTime);
+            Run("frame 20");
             Assert.Equal(SkillPhase.Middle, skill.CurrentPhase);
             Assert.InRange(skill.RemainTime, 5, 6);
         }
