@@ -109,6 +109,13 @@ namespace Game.Tests
             Assert.Equal(new[] { "received KnockBack", "accepted", "received Deadly", "accepted", "extra life lost", "received Deadly", "accepted", "received Deadly", "refused" }, events);
             Assert.False(Player.Health.Alive);
             Assert.Equal(GameplayState.Die, Workflow.GameplayState);
+            Assert.Equal(PlayerMovementState.DieFall, Player.Location.MovementState);
+            var x = Player.Location.FootPoint.x;
+            Run("frame 30");
+            Assert.Equal(x, Player.Location.FootPoint.x);
+            Run("call GameplayEntry/UI GameplayStateSwitcher SwitchToResurrect", "frame 30");
+            Assert.Equal(PlayerMovementState.Run, Player.Location.MovementState);
+            Assert.True(Player.Location.FootPoint.x > x);
         }
 
         [Fact]

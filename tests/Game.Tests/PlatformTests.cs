@@ -37,10 +37,11 @@ namespace Game.Tests
             var services = Services;
             Assert.NotNull(services);
 
-            Run("scene menu", "scene gameplay");
+            Run("scene gameplay", "scene menu");
 
             Assert.Same(services, Services);
-            Assert.NotNull(Engine.Find("PlatformSpecificServices"));
+            Assert.Single(Lines(Run("list")), line => line.StartsWith("PlatformSpecificServices:"));
+            Assert.Same(Engine.Find("PlatformSpecificServices"), ((Component)services).gameObject);
             Assert.Throws<System.InvalidOperationException>(() => PlatformSpecificServicesProvider.Services = services);
         }
 

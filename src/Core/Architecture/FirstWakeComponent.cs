@@ -6,7 +6,7 @@ namespace GALDETRO.Core.Architecture
 {
     /// <summary>
     /// Calls FirstAwake once in the application's life: only the first instance of a type that
-    /// wakes gets it, not the copies that come with later scene loads.
+    /// wakes gets it; the copies that come with later scene loads destroy their own object.
     /// </summary>
     public abstract class FirstWakeComponent : MonoBehaviour
     {
@@ -17,6 +17,10 @@ namespace GALDETRO.Core.Architecture
             if (wokenTypes.Add(GetType()))
             {
                 FirstAwake();
+            }
+            else
+            {
+                Destroy(gameObject);
             }
         }
 

@@ -8,7 +8,7 @@ namespace GALDETRO.Core.Gameplay.Controller.Player
     /// <summary>
     /// Holds the player's movement state machine, made of the state controllers on this object
     /// and its children, and the animation controller. The player runs when the run starts and
-    /// when it is resurrected.
+    /// when it is resurrected, and falls dead when the run goes to Die.
     /// </summary>
     public class PlayerController : MonoBehaviour, IPlayerController
     {
@@ -38,11 +38,17 @@ namespace GALDETRO.Core.Gameplay.Controller.Player
 
             gameplayEntry.Controller.GameplayWorkflow.Initialize += StartRunning;
             gameplayEntry.Controller.GameplayWorkflow.Resurrect += StartRunning;
+            gameplayEntry.Controller.GameplayWorkflow.Die += FallDead;
         }
 
         private void StartRunning()
         {
             movementStateMachine.SetState(PlayerMovementState.Run);
+        }
+
+        private void FallDead()
+        {
+            movementStateMachine.SetState(PlayerMovementState.DieFall);
         }
     }
 }
