@@ -72,23 +72,25 @@ namespace Host
             var character = Progress<CharacterProgress>(manager, "characterProgress");
             Commands.SetMember(character, "defaultData.unlockedObjects", new List<PlayerOwnedObject> { new PlayerOwnedObject(0, 0) });
             Commands.SetMember(Progress<WeaponProgress>(manager, "weaponProgress"), "defaultData.unlockedObjects", new List<PlayerOwnedObject> { new PlayerOwnedObject(0, 0) });
-            foreach (var owned in new[] { "petProgress", "capeProgress" })
-                Commands.SetMember(Progress<ScriptableObject>(manager, owned), "defaultData.currentObjectIdInList", -1);
+            foreach (var owned in new ScriptableObject[] { Progress<PetProgress>(manager, "petProgress"), Progress<CapeProgress>(manager, "capeProgress") })
+                Commands.SetMember(owned, "defaultData.currentObjectIdInList", -1);
             var finance = Progress<FinanceProgress>(manager, "financeProgress");
             Commands.SetMember(finance, "defaultData.gears", 500f);
             Commands.SetMember(finance, "defaultData.diamonds", 10f);
             Commands.SetMember(finance, "defaultData.energy", 5f);
-            foreach (var other in new[] { "gameplayStatisticsProgress", "achievementProgress", "dailyQuestProgress", "gameSetting", "dailyBonusProgress" })
-                Progress<ScriptableObject>(manager, other);
+            Progress<GameplayStatisticsProgress>(manager, "gameplayStatisticsProgress");
+            Progress<AchievementProgress>(manager, "achievementProgress");
+            Progress<DailyQuestProgress>(manager, "dailyQuestProgress");
+            Progress<GameSetting>(manager, "gameSetting");
+            Progress<DailyBonusProgress>(manager, "dailyBonusProgress");
             return manager;
         }
 
         private static T Progress<T>(PlayerDataManager manager, string field) where T : ScriptableObject
         {
-            var type = typeof(PlayerDataManager).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType;
-            var progress = ScriptableObject.CreateInstance(type);
+            var progress = ScriptableObject.CreateInstance<T>();
             Commands.SetMember(manager, field, progress);
-            return (T)progress;
+            return progress;
         }
 
         private static DailyBonusDefinition DailyBonus()

@@ -1,7 +1,6 @@
 // The menu's character box and the character and cape screens, and the run's equipment.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Controller;
 using GALDETRO.Core.Gameplay.HelperComponent;
@@ -101,7 +100,7 @@ namespace Host
                 Set(cost, "textValue", Text(button, "Cost"));
                 Set(context, name.ToLower() + "Cost", cost);
             }
-            On(context, typeof(PlayerScreenContextButtonManager), "onChanged", detail, "RefreshContent", null);
+            Commands.AddListener(Commands.GetMember(context, "onChanged"), detail, "RefreshContent", null);
 
             for (var id = 0; id < count; id++)
             {
@@ -109,8 +108,8 @@ namespace Host
                 Set(button, "targetObjectId", id);
                 foreach (var mark in new[] { "locked", "selected", "viewing" })
                     Set(button, mark + "Mark", Child(button.gameObject, mark, false));
-                On(button, typeof(PlayerScreenSelectionButton), "onClicked", detail, showDetail, id);
-                On(button, typeof(PlayerScreenSelectionButton), "onClicked", context, "SetTargetObjectId", id);
+                Commands.AddListener(Commands.GetMember(button, "onClicked"), detail, showDetail, id.ToString());
+                Commands.AddListener(Commands.GetMember(button, "onClicked"), context, "SetTargetObjectId", id.ToString());
             }
         }
 
@@ -120,13 +119,6 @@ namespace Host
             var displayer = text.gameObject.AddComponent<T>();
             Set(displayer, "text", text);
             return displayer;
-        }
-
-        /// <summary>Wires an inspector event declared on a base type of the target to a public method.</summary>
-        private static void On(object target, Type declaringType, string field, UnityEngine.Object listener, string method, int? argument)
-        {
-            var dispatcher = declaringType.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-            Commands.AddListener(dispatcher, listener, method, argument?.ToString());
         }
 
         /// <summary>

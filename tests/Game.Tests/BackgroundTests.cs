@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay;
+using GALDETRO.Core.Gameplay.Controller;
 using GALDETRO.Core.Gameplay.Model.Player;
 using Host;
 using UnityEngine;
@@ -15,11 +15,6 @@ namespace Game.Tests
 
         public BackgroundTests() : base("gameplay")
         {
-        }
-
-        private static IGameplayEntry Entry
-        {
-            get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
         }
 
         private static ScrollingBackground Background(string name)
@@ -74,7 +69,7 @@ namespace Game.Tests
             Run("call " + Backgrounds + " TestChangeBackground ChangeToBonusBackground");
             AssertShown("Night");
             Run("menu " + Backgrounds + " MultiBackgroundsController ChangeBackground");
-            AssertShown(Entry.Model.Background.ScrollingBackground == (IScrollingBackground)Background("Forest") ? "Forest" : "Night");
+            AssertShown(((Component)Commands.GetMember(Engine.Find(Backgrounds).GetComponent<MultiBackgroundsController>(), "currentBackground")).gameObject.name);
 
             Run("call " + Backgrounds + "/ByReference SetBackgroundByReferenceInScene Set", "call " + Backgrounds + "/Temporary TemporaryBackgroundSetter Set");
             AssertShown("Night");
@@ -85,7 +80,8 @@ namespace Game.Tests
         [Fact]
         public void TemporaryBackgroundKeepsWhatReplacedIt()
         {
-            Run("call " + Backgrounds + "/Temporary TemporaryBackgroundSetter Set", "call " + Backgrounds + "/ByReference SetBackgroundByReferenceInScene Set",
+            Run("call " + Backgrounds + " TestChangeBackground ChangeToBonusBackground", "frame",
+                "call " + Backgrounds + "/Temporary TemporaryBackgroundSetter Set", "call " + Backgrounds + "/ByReference SetBackgroundByReferenceInScene Set",
                 "call " + Backgrounds + "/Temporary TemporaryBackgroundSetter TryRestore");
             AssertShown("Forest");
             Assert.Equal(new Color(1, 1, 1, 1), Entry.Model.Background.TintColor);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Controller;
 using GALDETRO.Core.Gameplay.Model.ActionCamera;
@@ -15,11 +14,6 @@ namespace Game.Tests
         public CameraTests() : base("gameplay")
         {
             Run("set GameplayEntry/Player PlayerModel location.velocity 6,0", "frame 30");
-        }
-
-        private static IGameplayEntry Entry
-        {
-            get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
         }
 
         private static IActionCameraModel ActionCamera

@@ -45,14 +45,13 @@ namespace Game.Tests
         public void StreakContinuesOnTheNextDayAndRestartsAfterAMissedDay()
         {
             var bonus = PlayerDataManager.Instance.DailyBonusProgress.Data;
-            var ticks = typeof(DailyProgressData).GetField("lastDateTicks", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
-            ticks.SetValue(bonus, DateTime.Now.Date.AddDays(-1).AddHours(23).Ticks);
+            Host.Commands.SetMember(bonus, "lastDateTicks", DateTime.Now.Date.AddDays(-1).AddHours(23).Ticks);
             bonus.Refresh();
             Assert.Equal(1, bonus.LastDayNumber);
             Assert.False(bonus.Rewarded);
 
-            ticks.SetValue(bonus, DateTime.Now.Date.AddDays(-2).AddHours(20).Ticks);
+            Host.Commands.SetMember(bonus, "lastDateTicks", DateTime.Now.Date.AddDays(-2).AddHours(20).Ticks);
             bonus.Refresh();
             Assert.Equal(0, bonus.LastDayNumber);
         }

@@ -66,7 +66,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ParentSetterReparentsKeepingWorldOrLocalPlacement()
+        public void ParentAndRootSettersReparentKeepingWorldOrLocalPlacement()
         {
             Run("add Left Transform", "set Left Transform position -5,0",
                 "add Right Transform", "set Right Transform position 5,0",
@@ -83,15 +83,9 @@ namespace Game.Tests
 
             Run("call Setter TransformParentSetter SetToRoot");
             Assert.Equal("-9,1,0", Run("show Item Transform position").Trim());
-        }
 
-        [Fact]
-        public void RootSetterDetachesItsObjectWhenItWakes()
-        {
-            Run("add Holder/Item Transform", "set Holder Transform position 3,0", "add Holder/Item TransformRootSetter");
-
-            Assert.Null(Engine.Find("Holder/Item"));
-            Assert.Equal("3,0,0", Run("show Item Transform position").Trim());
+            Run("add Right/Detached TransformRootSetter");
+            Assert.Equal("5,0,0", Run("show Detached Transform position").Trim());
         }
     }
 }

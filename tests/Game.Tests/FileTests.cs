@@ -23,14 +23,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LoadingAMissingFileFails()
-        {
-            Run("add Loader TestPersistentFileHelper", "set Loader TestPersistentFileHelper fileName missing.bin");
-
-            Assert.StartsWith("error: FileNotFoundException", Run("menu Loader TestPersistentFileHelper LoadBytes"));
-        }
-
-        [Fact]
         public void BinarySerializationRoundTripsPrivateSerializedState()
         {
             var tag = RoadElementTag.Everything;

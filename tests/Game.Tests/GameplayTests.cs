@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GALDETRO.Core;
-using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Controller;
 using GALDETRO.Core.Gameplay.Model;
@@ -14,11 +13,6 @@ namespace Game.Tests
     {
         public GameplayTests() : base("gameplay")
         {
-        }
-
-        private static IGameplayEntry Entry
-        {
-            get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
         }
 
         private static IGameplayWorkflow Workflow

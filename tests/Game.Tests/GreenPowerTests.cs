@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Explosion;
 using GALDETRO.Core.Gameplay.GreenPower;
@@ -22,11 +21,6 @@ namespace Game.Tests
         public GreenPowerTests() : base("gameplay")
         {
             Run("frame");
-        }
-
-        private static IGameplayEntry Entry
-        {
-            get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
         }
 
         /// <summary>Spawns an element at x, off any segment: 1 a pickup, 4 a Cyclope bot tagged Enemy, 0 an obstacle.</summary>

@@ -39,6 +39,11 @@ namespace Game.Tests
             (typeof(GALDETRO.DevTool.LevelDesign.PlayerIllustrationConfiguration), "instance"),
         };
 
+        protected static GALDETRO.Core.Gameplay.IGameplayEntry Entry
+        {
+            get { return GALDETRO.Core.Architecture.MonoBehaviourSingleton<GALDETRO.Core.Gameplay.IGameplayEntry>.Instance; }
+        }
+
         protected HostTest(string scene = "empty")
         {
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "galdetro-tests", Guid.NewGuid().ToString("N"));

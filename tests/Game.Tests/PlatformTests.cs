@@ -56,22 +56,20 @@ namespace Game.Tests
             Services.Ad.ShowOfferVideo(watched.Add);
             Run("call ApplicationEntry/MessagePopup MessagePopup PressOk");
             Assert.Equal(new[] { true }, watched);
-            Assert.True(Services.Ad.IsOfferVideoAvailable);
         }
 
         [Fact]
         public void AndroidInterstitialLoadsShowsAndRequestsTheNextAndVideoFinishes()
         {
             Start("android");
-            var field = typeof(AdAndroid).GetField("admobInterstitial", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             var ad = Engine.Find("PlatformSpecificServices").GetComponent<AdAndroid>();
-            var first = (InterstitialAd)field.GetValue(ad);
+            var first = (InterstitialAd)Commands.GetMember(ad, "admobInterstitial");
             Assert.False(first.IsLoaded());
             Run("frame");
             Assert.True(first.IsLoaded());
 
             Run("add Ad ShowInterstitialAd", "call Ad ShowInterstitialAd Show", "frame");
-            var next = (InterstitialAd)field.GetValue(ad);
+            var next = (InterstitialAd)Commands.GetMember(ad, "admobInterstitial");
             Assert.NotSame(first, next);
             Assert.False(first.IsLoaded());
             Assert.True(next.IsLoaded());

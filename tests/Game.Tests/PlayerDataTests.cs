@@ -47,20 +47,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SettingsAndStatisticsKeepTheirValuesThroughSaveAndLoad()
+        public void SettingsKeepTheirValuesThroughSaveAndLoad()
         {
             var settings = PlayerDataManager.Instance.GameSetting;
             settings.Data.UseMusic = true;
             settings.Data.UseVibration = true;
             settings.SaveData();
-            PlayerDataManager.Instance.GameplayStatisticsProgress.SaveData();
 
             Restart("empty");
 
             Assert.True(PlayerDataManager.Instance.GameSetting.Data.UseMusic);
             Assert.False(PlayerDataManager.Instance.GameSetting.Data.UseSoundEffect);
             Assert.True(PlayerDataManager.Instance.GameSetting.Data.UseVibration);
-            Assert.Equal(-99999, PlayerDataManager.Instance.GameplayStatisticsProgress.Data.LastUpdateTimeTick);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using GALDETRO.Core;
-using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Controller;
 using GALDETRO.Core.Gameplay.Model;
@@ -19,11 +18,6 @@ namespace Game.Tests
         public PlayerTests() : base("gameplay")
         {
             Start();
-        }
-
-        private static IGameplayEntry Entry
-        {
-            get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
         }
 
         private static IPlayerLocation Location
@@ -235,18 +229,12 @@ namespace Game.Tests
             }
             var health = Entry.Model.Player.Health;
             health.ExtraLives = 1;
+            string Fired(DamageKindToPlayer kind) => string.Join(" ", Lines(Capture(() => health.ReceiveDamage(new DamageToPlayer { DamgeKind = kind }))));
 
-            var output = Capture(() =>
-            {
-                health.ReceiveDamage(new DamageToPlayer { DamgeKind = DamageKindToPlayer.KnockBack });
-                health.ReceiveDamage(new DamageToPlayer { DamgeKind = DamageKindToPlayer.Deadly });
-                health.AddDamageResistanceTime(1);
-                health.ReceiveDamage(new DamageToPlayer { DamgeKind = DamageKindToPlayer.Deadly });
-            });
-
-            Assert.Equal(new[] { "onPlayerReceivedDamage", "onPlayerAcceptedDamage", "onAllDamage", "onKnockBackDamage",
-                "onPlayerReceivedDamage", "onPlayerAcceptedDamage", "onAllDamage", "onDeadlyDamage", "onPlayerLosesExtraLive",
-                "onPlayerReceivedDamage", "onPlayerRefusedDamage" }, Lines(output));
+            Assert.Equal("onPlayerReceivedDamage onPlayerAcceptedDamage onAllDamage onKnockBackDamage", Fired(DamageKindToPlayer.KnockBack));
+            Assert.Equal("onPlayerReceivedDamage onPlayerAcceptedDamage onAllDamage onDeadlyDamage onPlayerLosesExtraLive", Fired(DamageKindToPlayer.Deadly));
+            health.AddDamageResistanceTime(1);
+            Assert.Equal("onPlayerReceivedDamage onPlayerRefusedDamage", Fired(DamageKindToPlayer.Deadly));
         }
 
         [Fact]

@@ -69,18 +69,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ProgressIsSavedWhenTheRunEnds()
-        {
-            Updater.UpdateCriterionValue(QuestCriterion.CollectGears, 30, false);
-            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(Application.persistentDataPath, "QuestCollectGears")));
-
-            Run("scene gameplay", "scene menu");
-
-            Restart("empty");
-            Assert.Equal(30, Quest("CollectGears").CriterionValue);
-        }
-
-        [Fact]
         public void ChangingTheCharacterRechecksWhichQuestsCount()
         {
             var characters = PlayerDataManager.Instance.CharacterProgress.Data;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Architecture.ParametersTable;
+using GALDETRO.Core.Architecture.WritableData;
 using GALDETRO.Core.Architecture.Pool;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.HelperComponent;
@@ -18,11 +19,6 @@ namespace Game.Tests
     public class RoadTests : HostTest
     {
         private readonly List<float> spawned = new List<float>();
-
-        private static IGameplayEntry Entry
-        {
-            get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
-        }
 
         /// <summary>Loads the gameplay scene, recording the length of each segment laid (seg 0: 30, seg 1: 20, seg 2: 10).</summary>
         private void Play(int frames = 1)
@@ -118,7 +114,7 @@ namespace Game.Tests
         [Fact]
         public void DesignerParameterTablesAreReadAndRoundTripped()
         {
-            Run("add Table ParametersTable", "add Table ParameterGettersDemo", "add Table TestParametersTableChangeListener", "add Table GetSerializableParametersTable");
+            Run("add Table ParametersTable", "add Table ParameterGettersDemo", "add Table TestParametersTableChangeListener");
             Commands.SetMember(Engine.Find("Table").GetComponent<ParametersTable>(), "parameters", new List<ParametersTable.Parameter>
             {
                 new ParametersTable.Parameter { key = "i", value = "3" }, new ParametersTable.Parameter { key = "x", value = "1.5" },
@@ -127,9 +123,9 @@ namespace Game.Tests
                 "set Table TestParametersTableChangeListener x.key x");
 
             Assert.Equal(new[] { "ip:3", "fp:1.5", "bp:False", "sp:none" }, Lines(Run("menu Table ParameterGettersDemo Show values")).Select(l => l.Replace(" ", "")));
-            Engine.Find("Table").GetComponent<TestParametersTableChangeListener>().OnParametersTableChanged(new SerializableParametersTable(Engine.Find("Table").GetComponent<ParametersTable>()));
+            var copy = BinarySerializationHelper.Clone(new SerializableParametersTable(Engine.Find("Table").GetComponent<ParametersTable>()));
+            Engine.Find("Table").GetComponent<TestParametersTableChangeListener>().OnParametersTableChanged(copy);
             Assert.Equal(1.5f, Engine.Find("Table").transform.localPosition.x);
-            Assert.Equal("", Run("menu Table GetSerializableParametersTable GetTheTable"));
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using GALDETRO.Core;
-using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay;
 using GALDETRO.Core.Gameplay.Controller;
 using GALDETRO.Core.Gameplay.HelperComponent;
@@ -20,11 +19,6 @@ namespace Game.Tests
     {
         public ServicesTests() : base("menu")
         {
-        }
-
-        private static IGameplayEntry Entry
-        {
-            get { return MonoBehaviourSingleton<IGameplayEntry>.Instance; }
         }
 
         private static IGameplayOutcome Outcome
@@ -183,10 +177,13 @@ namespace Game.Tests
         public void WeaponFillEventsReachTheirInspectorEvents()
         {
             Run("scene gameplay");
-            Logged("GameplayEntry/UI", "WeaponFillEvents", "onReady", "ready");
+            foreach (var kind in new[] { "Ready", "Use", "Empty" })
+                Run("add " + kind + " Test_Log", "set " + kind + " Test_Log logMessage " + kind, "on GameplayEntry/UI WeaponFillEvents on" + kind + " " + kind + " Test_Log Log");
             var weapon = Entry.Model.Weapon;
 
-            Assert.Equal("ready", Capture(() => weapon.FillProgress = 1).Trim());
+            Assert.Equal("Ready", Capture(() => weapon.FillProgress = 1).Trim());
+            Assert.Equal("Use", Capture(weapon.Use).Trim());
+            Assert.Equal("Empty", Capture(() => weapon.FillProgress = 0).Trim());
         }
 
         [Fact]
