@@ -71,12 +71,6 @@ public enum GPConnectionState
 
 public class GooglePlayConnectionResult
 {
-    public GooglePlayConnectionResult(bool isSuccess)
-    {
-        IsSuccess = isSuccess;
-    }
-
-    public bool IsSuccess { get; private set; }
 }
 
 public class GooglePlayConnection
@@ -94,7 +88,7 @@ public class GooglePlayConnection
     public void Connect()
     {
         SetState(GPConnectionState.STATE_CONNECTED);
-        ActionConnectionResultReceived?.Invoke(new GooglePlayConnectionResult(true));
+        ActionConnectionResultReceived?.Invoke(new GooglePlayConnectionResult());
         ActionPlayerConnected?.Invoke();
     }
 
@@ -188,10 +182,7 @@ public class AndroidGoogleAnalytics
 
 public class ScheduledNotification
 {
-    public int Id;
     public string Title;
-    public string Message;
-    public int Seconds;
 }
 
 public class AndroidNotificationManager
@@ -210,7 +201,7 @@ public class AndroidNotificationManager
     public int ScheduleLocalNotification(string title, string message, int seconds)
     {
         lastId++;
-        scheduled.Add(new ScheduledNotification { Id = lastId, Title = title, Message = message, Seconds = seconds });
+        scheduled.Add(new ScheduledNotification { Title = title });
         return lastId;
     }
 
@@ -229,9 +220,6 @@ public class AndroidNotificationManager
 public class ShareIntent
 {
     public string Caption;
-    public string Message;
-    public Texture2D Texture;
-    public string PackageNamePattern;
 }
 
 public static class AndroidSocialGate
@@ -246,7 +234,7 @@ public static class AndroidSocialGate
 
     public static void StartShareIntent(string caption, string message, Texture2D texture, string packageNamePattern)
     {
-        shared.Add(new ShareIntent { Caption = caption, Message = message, Texture = texture, PackageNamePattern = packageNamePattern });
+        shared.Add(new ShareIntent { Caption = caption });
     }
 
     internal static void Reset()

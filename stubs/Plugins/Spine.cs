@@ -28,18 +28,14 @@ namespace Spine
 
     public class TrackEntry
     {
-        public TrackEntry(int trackIndex, string animationName, bool loop, float delay)
+        public TrackEntry(string animationName, bool loop)
         {
-            TrackIndex = trackIndex;
             AnimationName = animationName;
             Loop = loop;
-            Delay = delay;
         }
 
-        public int TrackIndex { get; private set; }
         public string AnimationName { get; private set; }
         public bool Loop { get; private set; }
-        public float Delay { get; private set; }
     }
 
     public class AnimationState
@@ -59,7 +55,7 @@ namespace Spine
                 queue = new List<TrackEntry>();
                 tracks[trackIndex] = queue;
             }
-            var entry = new TrackEntry(trackIndex, animationName, loop, delay);
+            var entry = new TrackEntry(animationName, loop);
             queue.Add(entry);
             return entry;
         }

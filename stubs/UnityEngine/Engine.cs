@@ -23,8 +23,6 @@ namespace UnityEngine
 
         public static string PersistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "galdetro-data");
 
-        public static string SceneName { get; private set; }
-
         /// <summary>What the editor's gizmo calls drew, one line a shape, such as "WireCube 1,2,0 3,4,0"; cleared by Reset.</summary>
         public static readonly List<string> DrawnGizmos = new List<string>();
 
@@ -73,11 +71,6 @@ namespace UnityEngine
             sceneBuilders[name] = build;
         }
 
-        public static IEnumerable<string> SceneNames
-        {
-            get { return sceneBuilders.Keys; }
-        }
-
         /// <summary>Destroys every object not kept by DontDestroyOnLoad, then builds the scene.</summary>
         public static void LoadScene(string name)
         {
@@ -87,7 +80,6 @@ namespace UnityEngine
             foreach (var root in roots.ToArray())
                 if (!persistent.Contains(root))
                     Destroy(root);
-            SceneName = name;
             build();
         }
 
@@ -497,7 +489,6 @@ namespace UnityEngine
         {
             var go = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : Type.EmptyTypes);
             go.activeSelfValue = source.activeSelfValue;
-            go.layer = source.layer;
             map[source] = go;
             var t = go.transform;
             t.localPosition = source.transform.localPosition;
@@ -532,12 +523,6 @@ namespace UnityEngine
             coroutines.Add(co);
             Advance(co);
             return co;
-        }
-
-        internal static void StopCoroutine(Coroutine co)
-        {
-            if (co != null)
-                co.done = true;
         }
 
         internal static void StopAllCoroutines(MonoBehaviour owner)

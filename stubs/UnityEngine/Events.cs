@@ -7,10 +7,6 @@ using System.Reflection;
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-
     /// <summary>A call wired in the inspector: a public method of a target object, with an optional argument.</summary>
     [Serializable]
     public class PersistentCall
@@ -29,11 +25,6 @@ namespace UnityEngine.Events
         public void AddPersistentListener(Object target, string methodName, string argument)
         {
             persistentCalls.Add(new PersistentCall { target = target, methodName = methodName, argument = argument });
-        }
-
-        public int GetPersistentEventCount()
-        {
-            return persistentCalls.Count;
         }
 
         protected void InvokePersistent(object[] args)
@@ -68,65 +59,18 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent : UnityEventBase
     {
-        [NonSerialized]
-        private List<UnityAction> listeners = new List<UnityAction>();
-
-        public void AddListener(UnityAction call)
-        {
-            (listeners ??= new List<UnityAction>()).Add(call);
-        }
-
-        public void RemoveListener(UnityAction call)
-        {
-            listeners?.Remove(call);
-        }
-
         public void Invoke()
         {
             InvokePersistent(new object[0]);
-            if (listeners != null)
-                foreach (var l in listeners.ToArray())
-                    l();
-        }
-    }
-
-    [Serializable]
-    public abstract class UnityEvent<T0> : UnityEventBase
-    {
-        [NonSerialized]
-        private List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call)
-        {
-            (listeners ??= new List<UnityAction<T0>>()).Add(call);
-        }
-
-        public void Invoke(T0 arg0)
-        {
-            InvokePersistent(new object[] { arg0 });
-            if (listeners != null)
-                foreach (var l in listeners.ToArray())
-                    l(arg0);
         }
     }
 
     [Serializable]
     public abstract class UnityEvent<T0, T1> : UnityEventBase
     {
-        [NonSerialized]
-        private List<UnityAction<T0, T1>> listeners = new List<UnityAction<T0, T1>>();
-
-        public void AddListener(UnityAction<T0, T1> call)
-        {
-            (listeners ??= new List<UnityAction<T0, T1>>()).Add(call);
-        }
-
         public void Invoke(T0 arg0, T1 arg1)
         {
             InvokePersistent(new object[] { arg0, arg1 });
-            if (listeners != null)
-                foreach (var l in listeners.ToArray())
-                    l(arg0, arg1);
         }
     }
 }

@@ -48,11 +48,6 @@ namespace UnityEngine
             Console.WriteLine("Warning: " + message);
         }
 
-        public static void LogError(object message)
-        {
-            Console.WriteLine("Error: " + message);
-        }
-
         public static void LogException(Exception exception)
         {
             Console.WriteLine(exception.GetType().Name + ": " + exception.Message);
@@ -160,11 +155,9 @@ namespace UnityEngine
         public Texture2D(int width, int height)
         {
             this.width = width;
-            this.height = height;
         }
 
         public int width { get; private set; }
-        public int height { get; private set; }
     }
 
     public static class Screen
@@ -266,7 +259,6 @@ namespace UnityEngine
     {
         public string fileName { get; set; }
         public string menuName { get; set; }
-        public int order { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -37,11 +37,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return !IsNull(o);
-        }
-
         public override bool Equals(object other)
         {
             return other is Object o ? this == o : other == null && destroyed;
@@ -81,15 +76,6 @@ namespace UnityEngine
         {
             return (T)Engine.Instantiate(original, parent);
         }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            var clone = Engine.Instantiate(original, null);
-            var t = clone is GameObject g ? g.transform : ((Component)(Object)clone).transform;
-            t.position = position;
-            t.rotation = rotation;
-            return (T)clone;
-        }
     }
 
     public class GameObject : Object
@@ -97,10 +83,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
         internal bool isAsset;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name, params Type[] components)
         {
@@ -116,13 +98,6 @@ namespace UnityEngine
         {
             get { return (Transform)components[0]; }
         }
-
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
-        public int layer { get; set; }
 
         public bool activeSelf
         {
@@ -172,12 +147,6 @@ namespace UnityEngine
                 if (c is T t && !c.destroyed)
                     list.Add(t);
             return list.ToArray();
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            var all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default(T);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -235,21 +204,6 @@ namespace UnityEngine
             return owner.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return owner.GetComponents<T>();
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            return owner.GetComponentInChildren<T>(includeInactive);
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return owner.GetComponentsInChildren<T>(includeInactive);
@@ -258,11 +212,6 @@ namespace UnityEngine
         public void GetComponentsInChildren<T>(List<T> results)
         {
             owner.GetComponentsInChildren(results);
-        }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            owner.GetComponentsInChildren(includeInactive, results);
         }
 
         public T GetComponentInParent<T>()
@@ -292,11 +241,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Engine.StartCoroutine(this, routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            Engine.StopCoroutine(routine);
         }
 
         public void StopAllCoroutines()
@@ -368,11 +312,6 @@ namespace UnityEngine
         public Vector3 lossyScale
         {
             get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
         }
 
         public Vector3 TransformPoint(Vector3 point)
