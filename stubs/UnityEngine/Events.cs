@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Events: UnityEvent with run-time listeners and the persistent
+// Stand-in for UnityEngine.Events: UnityEvent with the persistent
 // (inspector-wired) calls that Instantiate copies.
 using System;
 using System.Collections.Generic;
