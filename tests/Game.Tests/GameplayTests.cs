@@ -189,7 +189,7 @@ namespace Game.Tests
             weapon.Use();
             Assert.Equal(new[] { "ready", "use" }, events);
 
-            Run("add Fire Test_Log", "set Fire Test_Log logMessage fire", "on GameplayEntry/UI WeaponTriggerer onWeaponTriggered Fire Test_Log Log");
+            Logged("GameplayEntry/UI", "WeaponTriggerer", "onWeaponTriggered", "fire");
             Assert.Equal("fire", Run("call GameplayEntry/Model MainInputModel DispatchStateChange Ability Down").Trim());
             Assert.Equal("", Run("call GameplayEntry/Model MainInputModel DispatchStateChange Ability Hold", "call GameplayEntry/Model MainInputModel DispatchStateChange Up Down"));
         }

@@ -68,6 +68,12 @@ namespace Game.Tests
             Program.Start(scene);
         }
 
+        /// <summary>Wires an inspector event to a Test_Log, on an object named after the message, that prints the message.</summary>
+        protected string Logged(string path, string type, string field, string message)
+        {
+            return Run("add " + message + " Test_Log", "set " + message + " Test_Log logMessage " + message, "on " + path + " " + type + " " + field + " " + message + " Test_Log Log");
+        }
+
         protected string Run(params string[] lines)
         {
             return Capture(() =>

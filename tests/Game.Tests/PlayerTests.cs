@@ -224,8 +224,8 @@ namespace Game.Tests
             foreach (var field in new[] { "PlayerHealthEvents onPlayerReceivedDamage", "PlayerHealthEvents onPlayerRefusedDamage", "PlayerHealthEvents onPlayerAcceptedDamage",
                 "PlayerHealthEvents onPlayerLosesExtraLive", "PlayerReceivedDamageTriggerer onAllDamage", "PlayerReceivedDamageTriggerer onKnockBackDamage", "PlayerReceivedDamageTriggerer onDeadlyDamage" })
             {
-                var log = field.Split(' ')[1];
-                Run("add " + log + " Test_Log", "set " + log + " Test_Log logMessage " + log, "on Events " + field + " " + log + " Test_Log Log");
+                var parts = field.Split(' ');
+                Logged("Events", parts[0], parts[1], parts[1]);
             }
             var health = Entry.Model.Player.Health;
             health.ExtraLives = 1;

@@ -182,8 +182,8 @@ namespace Game.Tests
             var sense = AddLogged<PlayerSenseRE>(Prefab(1), "near", "inRangeEvent");
             Commands.SetMember(sense, "distanceParameter.defaultValue", 3f);
             Play();
-            Run("add Roadline RoadlineSense", "set Roadline RoadlineSense comparisonType Greater", "set Roadline RoadlineSense triggeringDistance 2", "add Roadline Test_Log",
-                "set Roadline Test_Log logMessage risen", "on Roadline RoadlineSense inRangeEvent Roadline Test_Log Log");
+            Run("add Roadline RoadlineSense", "set Roadline RoadlineSense comparisonType Greater", "set Roadline RoadlineSense triggeringDistance 2");
+            Logged("Roadline", "RoadlineSense", "inRangeEvent", "risen");
 
             var output = Lines(Run("frame 200", "set Roadline Transform position 0,3", "frame 5"));
             Assert.Equal(1, output.Count(l => l == "passed"));

@@ -31,11 +31,6 @@ namespace Game.Tests
             Entry.Model.Player.Health.ReceiveDamage(new DamageToPlayer { DamgeKind = DamageKindToPlayer.Deadly });
         }
 
-        private string Logged(string path, string type, string field, string message)
-        {
-            return Run("add " + path + " Test_Log", "set " + path + " Test_Log logMessage " + message, "on " + path + " " + type + " " + field + " " + path + " Test_Log Log");
-        }
-
         [Fact]
         public void OutcomeValuesAddUpWithBuffsAndAFinishedRunGoesIntoTheSavedStatistics()
         {
@@ -178,7 +173,7 @@ namespace Game.Tests
         {
             Run("scene gameplay");
             foreach (var kind in new[] { "Ready", "Use", "Empty" })
-                Run("add " + kind + " Test_Log", "set " + kind + " Test_Log logMessage " + kind, "on GameplayEntry/UI WeaponFillEvents on" + kind + " " + kind + " Test_Log Log");
+                Logged("GameplayEntry/UI", "WeaponFillEvents", "on" + kind, kind);
             var weapon = Entry.Model.Weapon;
 
             Assert.Equal("Ready", Capture(() => weapon.FillProgress = 1).Trim());
