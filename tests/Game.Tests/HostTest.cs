@@ -22,21 +22,21 @@ namespace Game.Tests
         private static readonly (Type, string)[] statics =
         {
             (typeof(GALDETRO.Core.PlayerData.PlayerDataManager), "instance"),
-            (typeof(GALDETRO.Core.MainMenu.DailyBonusDefinition), "instance"),
-            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.CharactersManager, GALDETRO.Core.GameData.CharacterPrototype>), "instance"),
-            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.CapesManager, GALDETRO.Core.GameData.CapePrototype>), "instance"),
-            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.WeaponsManager, GALDETRO.Core.GameData.WeaponPrototype>), "instance"),
-            (typeof(GALDETRO.Core.GameData.ObjectsManager<GALDETRO.Core.GameData.PetsManager, GALDETRO.Core.GameData.PetPrototype>), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.Core.MainMenu.DailyBonusDefinition>), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.Core.GameData.CharactersManager>), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.Core.GameData.CapesManager>), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.Core.GameData.WeaponsManager>), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.Core.GameData.PetsManager>), "instance"),
             (typeof(GALDETRO.Core.MainMenu.DailyBonusTrigger), "checkedAlready"),
             (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Loaded"),
             (typeof(GALDETRO.Core.Gameplay.GameplayEntry), "Unloaded"),
             (typeof(GALDETRO.Core.PlatformSpecific.PlatformSpecificServicesProvider), "services"),
             (typeof(GALDETRO.Core.Architecture.FirstWakeComponent), "wokenTypes"),
             (typeof(GALDETRO.Core.Gameplay.Model.GameplaySettingService), "currentGameplaySetting"),
-            (typeof(GALDETRO.Core.GameData.PowerupsManager), "instance"),
-            (typeof(GALDETRO.Core.GameData.RevivalConfiguration), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.Core.GameData.PowerupsManager>), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.Core.GameData.RevivalConfiguration>), "instance"),
             (typeof(GALDETRO.Core.Gameplay.RoadElement.RoadSegmentDataManagerProvider), "roadSegmentDataManager"),
-            (typeof(GALDETRO.DevTool.LevelDesign.PlayerIllustrationConfiguration), "instance"),
+            (typeof(GALDETRO.Core.Architecture.ScriptableObjectSingleton<GALDETRO.DevTool.LevelDesign.PlayerIllustrationConfiguration>), "instance"),
         };
 
         protected static GALDETRO.Core.Gameplay.IGameplayEntry Entry

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Gameplay.Skill;
 using UnityEngine;
 
@@ -10,7 +11,7 @@ namespace GALDETRO.Core.GameData
     /// Resources on first use.
     /// </summary>
     [CreateAssetMenu(fileName = "PowerupsManager", menuName = "GALDETRO/PowerupsManager")]
-    public class PowerupsManager : ScriptableObject
+    public class PowerupsManager : ScriptableObjectSingleton<PowerupsManager>
     {
         [Serializable]
         public class Powerup
@@ -21,28 +22,6 @@ namespace GALDETRO.Core.GameData
 
         [SerializeField]
         private List<Powerup> powerups = new List<Powerup>();
-
-        private const string assetName = "PowerupsManager";
-
-        private static PowerupsManager instance = null;
-
-        public static PowerupsManager Instance
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = Resources.Load<PowerupsManager>(ApplicationConstances.ApplicationDataResourcePath + "/" + assetName);
-
-                    if (instance == null)
-                    {
-                        instance = CreateInstance<PowerupsManager>();
-                    }
-                }
-
-                return instance;
-            }
-        }
 
         public int PowerupsCount
         {

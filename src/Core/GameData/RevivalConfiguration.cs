@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GALDETRO.Core.Architecture;
 using UnityEngine;
 
 namespace GALDETRO.Core.GameData
@@ -8,35 +9,13 @@ namespace GALDETRO.Core.GameData
     /// first use.
     /// </summary>
     [CreateAssetMenu(fileName = "RevivalConfiguration", menuName = "GALDETRO/RevivalConfiguration")]
-    public class RevivalConfiguration : ScriptableObject
+    public class RevivalConfiguration : ScriptableObjectSingleton<RevivalConfiguration>
     {
         [SerializeField]
         private int maxNumberOfRevival = 2;
 
         [SerializeField]
         private List<GameCost> usingCharacterCost = new List<GameCost>();
-
-        private const string assetName = "RevivalConfiguration";
-
-        private static RevivalConfiguration instance = null;
-
-        public static RevivalConfiguration Instance
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = Resources.Load<RevivalConfiguration>(ApplicationConstances.ApplicationDataResourcePath + "/" + assetName);
-
-                    if (instance == null)
-                    {
-                        instance = CreateInstance<RevivalConfiguration>();
-                    }
-                }
-
-                return instance;
-            }
-        }
 
         public int MaxNumberOfRevival
         {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GALDETRO.Core.Architecture;
 using UnityEngine;
 
 namespace GALDETRO.Core.MainMenu
@@ -7,32 +8,10 @@ namespace GALDETRO.Core.MainMenu
     /// The reward of each day of the daily bonus streak, loaded from Resources on first use.
     /// </summary>
     [CreateAssetMenu(fileName = "DailyBonusDefinition", menuName = "GALDETRO/DailyBonusDefinition")]
-    public class DailyBonusDefinition : ScriptableObject
+    public class DailyBonusDefinition : ScriptableObjectSingleton<DailyBonusDefinition>
     {
         [SerializeField]
         private List<GameCost> rewards = new List<GameCost>();
-
-        private const string assetName = "DailyBonusDefinition";
-
-        private static DailyBonusDefinition instance = null;
-
-        public static DailyBonusDefinition Instance
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = Resources.Load<DailyBonusDefinition>(ApplicationConstances.ApplicationDataResourcePath + "/" + assetName);
-
-                    if (instance == null)
-                    {
-                        instance = CreateInstance<DailyBonusDefinition>();
-                    }
-                }
-
-                return instance;
-            }
-        }
 
         public GameCost GetRewardForDay(int day)
         {

@@ -1,4 +1,4 @@
-using GALDETRO.Core;
+using GALDETRO.Core.Architecture;
 using GALDETRO.Core.Collision;
 using UnityEngine;
 
@@ -8,33 +8,10 @@ namespace GALDETRO.DevTool.LevelDesign {
 	/// How the level design tools illustrate the player: the player's collider, and a report on
 	/// whether it can be drawn.
 	/// </summary>
-	public class PlayerIllustrationConfiguration : ScriptableObject {
-
-		private const string assetName = "PlayerIllustrationConfiguration";
-
-		private static PlayerIllustrationConfiguration instance = null;
+	public class PlayerIllustrationConfiguration : ScriptableObjectSingleton<PlayerIllustrationConfiguration> {
 
 		[SerializeField]
 		private SimpleRectangleCollider colliderConfig;
-
-		/// <summary>
-		/// Loaded lazily from Resources; without the asset, a new one with no collider is used.
-		/// </summary>
-		public static PlayerIllustrationConfiguration Instance
-		{
-			get
-			{
-				if (instance == null)
-				{
-					instance = Resources.Load<PlayerIllustrationConfiguration>(ApplicationConstances.ApplicationDataResourcePath + "/" + assetName);
-					if (instance == null)
-					{
-						instance = CreateInstance<PlayerIllustrationConfiguration>();
-					}
-				}
-				return instance;
-			}
-		}
 
 		/// <summary>
 		/// The player's collider, whose offset and size are drawn.
