@@ -32,6 +32,8 @@ namespace Game.Tests
         {
             AddReceivingCollider("Player", "SimpleRectangleCollider", 0);
             Run("add Element SimpleCircleCollider", "set Element Transform position 10,0");
+            // A collider made and destroyed inside a collision callback leaves the pass intact.
+            Engine.Find("Player").GetComponent<SimpleCollisionReceiver>().OnCollisionEnter += (ours, theirs) => Object.Destroy(new GameObject("Spark").AddComponent<SimpleCircleCollider>().gameObject);
 
             Assert.Equal("", Run("frame"));
             Assert.Equal(new[] { "touched" }, Lines(Run("set Element Transform position 1,0", "frame", "frame")));
@@ -42,7 +44,7 @@ namespace Game.Tests
         public void LayersWithoutInteractionNeverCollide()
         {
             AddReceivingCollider("Player", "SimpleRectangleCollider", 0);
-            Run("active GreenPower false", "add GreenPower SimpleCircleCollider", "set GreenPower SimpleCircleCollider layer 1", "active GreenPower true");
+            Run("add GreenPower Transform", "active GreenPower false", "add GreenPower SimpleCircleCollider", "set GreenPower SimpleCircleCollider layer 1", "active GreenPower true");
 
             Assert.Equal("", Run("frame 2"));
         }

@@ -151,7 +151,7 @@ namespace Game.Tests
 
             Run("menu GameplayEntry/Controller RoadlineController Test Burn to deadly", "frame 150");
             Assert.Equal(-1f, Entry.Model.Roadline.SafeDistance);
-            Run("frame 120");
+            Run("menu GameplayEntry/Controller RoadlineController Test Burn to deadly", "frame 170");
             Assert.Equal(-1f, Entry.Model.Roadline.SafeDistance);
             Run("frame 420");
             Assert.Equal(10f, Entry.Model.Roadline.SafeDistance);

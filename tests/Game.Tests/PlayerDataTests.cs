@@ -47,6 +47,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AchievementLevelsRiseFromFreshProgressAndAreLoadedOnTheNextStart()
+        {
+            var achievements = PlayerDataManager.Instance.AchievementProgress;
+            achievements.Data.LevelUp(1);
+            achievements.Data.LevelUp(1);
+            achievements.SaveData();
+
+            Restart("empty");
+
+            Assert.Equal(new[] { 0, 2 }, PlayerDataManager.Instance.AchievementProgress.Data.AchievementsLevels);
+        }
+
+        [Fact]
         public void SettingsKeepTheirValuesThroughSaveAndLoad()
         {
             var settings = PlayerDataManager.Instance.GameSetting;

@@ -115,9 +115,10 @@ namespace GALDETRO.Core.Collision {
             // The flag must be cleared before the queues are flushed. Otherwise AddCollider and
             // RemoveCollider would queue into the very lists being drained.
             isUpdating = false;
-            // Removals are applied before additions.
-            RemoveQueuedColliders();
+            // Additions are applied before removals, so a collider added and removed in the same
+            // pass is found when it is removed.
             AddQueuedColliders();
+            RemoveQueuedColliders();
         }
 
         void ISimpleCollisionSystem.StartUpdateSystem() {

@@ -28,6 +28,11 @@ namespace GALDETRO.Core.PlayerData
 
         public void LevelUp(int achievementId)
         {
+            // An achievement not reached yet starts at level 0.
+            while (achievementsLevels.Count <= achievementId)
+            {
+                achievementsLevels.Add(0);
+            }
             achievementsLevels[achievementId]++;
         }
 

@@ -106,11 +106,11 @@ namespace GALDETRO.Core.Gameplay.Controller
             roadlineModel.SafeDistance = Mathf.MoveTowards(roadlineModel.SafeDistance, safeLevelDistance, restoreSpeed * Time.deltaTime);
         }
         /// <summary>
-        /// A new Burn replaces any hold or restore in progress; the pending hold then sees a
-        /// changed state and does nothing.
+        /// A new Burn replaces any hold or restore in progress; the pending hold is stopped.
         /// </summary>
         public void Burn(float targetDistance)
         {
+            StopAllCoroutines();
             CurrentState = State.Burn;
             targetSafeDistance = targetDistance;
         }
