@@ -83,7 +83,7 @@ namespace GALDETRO.Core.Collision
 			var scale = transform.lossyScale;
 			var pos = transform.position;
 			position = new Vector2 (pos.x + offset.x * scale.x, pos.y + offset.y * scale.y);
-			scaledRadius = radius * Mathf.Abs (Mathf.Max (scale.x, scale.y));
+			scaledRadius = radius * Mathf.Max (Mathf.Abs (scale.x), Mathf.Abs (scale.y));
 		}
 
 		public override RayCastResult CollideWith(SimpleRay simpleRay)

@@ -107,6 +107,10 @@ namespace GALDETRO.Core.Gameplay
             revivedTimes++;
             watchedVideoThisTime = false;
             characterIds.Remove(characterId);
+            if (UsingCharacterCostChanged != null)
+            {
+                UsingCharacterCostChanged();
+            }
         }
 
         void GetInitialCharacterIds()
@@ -121,6 +125,10 @@ namespace GALDETRO.Core.Gameplay
         public void MarkAsWatchedVideo()
         {
             watchedVideoThisTime = true;
+            if (UsingCharacterCostChanged != null)
+            {
+                UsingCharacterCostChanged();
+            }
         }
     }
 }

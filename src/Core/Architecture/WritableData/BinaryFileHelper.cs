@@ -7,7 +7,7 @@ namespace GALDETRO.Core.Architecture.WritableData
     {
         public static void SaveFile(byte[] bytes, string path)
         {
-            FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write);
+            using FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write);
             fileStream.Write(bytes, 0, bytes.Length);
             fileStream.Flush();
             fileStream.Close();
@@ -15,7 +15,7 @@ namespace GALDETRO.Core.Architecture.WritableData
 
         public static byte[] LoadFile(string path)
         {
-            FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
+            using FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
             byte[] bytes = new byte[fileStream.Length];
             fileStream.Read(bytes, 0, bytes.Length);
             fileStream.Close();
