@@ -165,7 +165,7 @@ namespace GALDETRO.Core.Collision
 		
 		public abstract bool CollideWith (ISimpleCollider simpleCollider);
 		
-		public abstract RayCastResult CollideWith (SimpleRay rayDirection);
+		public abstract RayCastResult CollideWith (SimpleRay simpleRay);
 
 
 		/// <summary>
