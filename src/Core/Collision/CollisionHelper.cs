@@ -106,33 +106,33 @@ namespace GALDETRO.Core.Collision
 
 			// Rectangle at x=5 with width 4 has sides at 3 and 7. A ray at x=0 with Left 1 and
 			// Right 4 spans -1..4 and yields only (3, y).
-			var rad = rectSize.x / 2;
+			var halfWidth = rectSize.x / 2;
 
 
 			//свэпим всё хозяйство по иксу
 			var left = simpleRay.Position.x - simpleRay.Left;
 
 			//если левый край луча правее правой границы прямоугольника - пересечения нет
-			if (left > rectPosition.x + rad)
+			if (left > rectPosition.x + halfWidth)
 				return null;
 
 			var right = simpleRay.Position.x + simpleRay.Right;
 			//если правый край луча левее левой границы прямоугольника - пересечения нет
-			if (right < rectPosition.x - rad)
+			if (right < rectPosition.x - halfWidth)
 				return null;
 
 			//положение луча по y
-			var top = simpleRay.Position.y;
+			var y = simpleRay.Position.y;
 
-			var xMin = rectPosition.x - rad;
-			var xMax = rectPosition.x + rad;
+			var xMin = rectPosition.x - halfWidth;
+			var xMax = rectPosition.x + halfWidth;
 
 			//если при движения по оси x луч коснётся края прямоугольника - регистрируем пересечение
 			if (xMin >= left && xMin <= right)
-				result.Add(new Vector2(xMin, top));
+				result.Add(new Vector2(xMin, y));
 
 			if (xMax >= left && xMax <= right)
-				result.Add(new Vector2(xMax, top));
+				result.Add(new Vector2(xMax, y));
 
 			return result.ToArray();
 		}
