@@ -175,24 +175,24 @@ namespace GALDETRO.Core
 
         public string GetProgressDescription()
         {
-            int cv = (int)Mathf.Clamp(CriterionValue, 0, requiredCriterionValue);
+            int clampedCriterionValue = (int)Mathf.Clamp(CriterionValue, 0, requiredCriterionValue);
 
             return string.Format(
                 description,
-                string.Format("{0:0}/{1}", cv, requiredCriterionValue)
+                string.Format("{0:0}/{1}", clampedCriterionValue, requiredCriterionValue)
                 );
         }
 
         public string GetProgressDescription(string progressColor)
         {
-            int cv = (int)Mathf.Clamp(CriterionValue, 0, requiredCriterionValue);
+            int clampedCriterionValue = (int)Mathf.Clamp(CriterionValue, 0, requiredCriterionValue);
 
             return string.Format(
                 description,
                 string.Format(
                     "<color={0}>{1}/{2}</color>",
                     progressColor,
-                    NumberReducer.ToMegaFormat(cv),
+                    NumberReducer.ToMegaFormat(clampedCriterionValue),
                     NumberReducer.ToMegaFormat(requiredCriterionValue))
                 );
         }
