@@ -35,9 +35,9 @@ namespace GALDETRO.Core
             questUpdater.SetCurrentCharacterId(MonoBehaviourSingleton<IGameplayEntry>.Instance.Model.Player.CharacterId);
         }
 
-        private void CurrentCharacterChanged(PlayerOwnedObject obj)
+        private void CurrentCharacterChanged(PlayerOwnedObject currentCharacter)
         {
-            questUpdater.SetCurrentCharacterId(obj.ObjectId);
+            questUpdater.SetCurrentCharacterId(currentCharacter.ObjectId);
         }
     }
 }
