@@ -24,8 +24,7 @@ namespace GALDETRO.Core.Collision
 		/// </summary>
 		public void FixedUpdate()
 		{
-			var frameCount = Time.frameCount;
-			if (frameCount != lastFrameNumber) {
+			if (Time.frameCount != lastFrameNumber) {
 				collisionSystem.StartUpdateSystem ();
 				collisionSystem.UpdateSystem ();
 				collisionSystem.FinishUpdateSystem ();
