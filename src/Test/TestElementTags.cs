@@ -11,7 +11,7 @@ namespace GALDETRO.Test
         private RoadElementTag rt2;
 
         [ContextMenu("Compare")]
-        private void Cp()
+        private void Compare()
         {
             // Order matters: this asks whether rt1 contains rt2, not the reverse.
             GALDETROLog.Log(rt1.Contains(rt2));
