@@ -5,14 +5,14 @@ namespace GALDETRO.Test
 {
     public class TestPermutationList : MonoBehaviour
     {
-        PermutationList pl;
+        PermutationList permutationList;
         [SerializeField]
         private int numberOfElements = 5;
 
         [ContextMenu("Init")]
         private void Init()
         {
-            pl = new PermutationList(numberOfElements);
+            permutationList = new PermutationList(numberOfElements);
         }
 
         [ContextMenu("Print")]
@@ -20,7 +20,7 @@ namespace GALDETRO.Test
         {
             for(int i = 0; i < numberOfElements; i++)
             {
-                Debug.Log(pl.GetNextIndex());
+                Debug.Log(permutationList.GetNextIndex());
             }
         }
     }
