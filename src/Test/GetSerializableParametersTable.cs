@@ -13,17 +13,17 @@ namespace GALDETRO.Test
         {
             // Needs a component that implements IParametersTableListableKeys on this GameObject.
             var table = GetComponent<IParametersTableListableKeys>();
-            var sp = new SerializableParametersTable(table);
+            var serializableParametersTable = new SerializableParametersTable(table);
 
 
 
             MemoryStream memoryStream = new MemoryStream();
             var binaryFormatter = new BinaryFormatter();
-            binaryFormatter.Serialize(memoryStream, sp);
+            binaryFormatter.Serialize(memoryStream, serializableParametersTable);
 
             // Rewinds the stream; otherwise Deserialize starts at the end, where there is no data.
             memoryStream.Position = 0;
-            var obj = (SerializableParametersTable)binaryFormatter.Deserialize(memoryStream);
+            var deserializedParametersTable = (SerializableParametersTable)binaryFormatter.Deserialize(memoryStream);
 
             new RoadElementDataCommon(0, new RoadElementTransform(), null, null);
         }

@@ -46,9 +46,9 @@ namespace GALDETRO.Test
 
         private void CreateRoadSegmentController()
         {
-            var rsd = new RoadSegmentData(50f, 0f, 0, CreateElementsList(numberOfElements));
+            var roadSegmentData = new RoadSegmentData(50f, 0f, 0, CreateElementsList(numberOfElements));
             // Spawns at x = roadSegmentX on y = 0, with numberOfElements elements.
-            roadSegmentSpawner.Spawn(rsd, new Vector2(roadSegmentX, 0f));
+            roadSegmentSpawner.Spawn(roadSegmentData, new Vector2(roadSegmentX, 0f));
         }
 
         private void LoadRoadElementToPool()

@@ -16,7 +16,7 @@ namespace GALDETRO.Test
             RoadElementModel.OnHitGreenPower += RoadElementModel_OnHitGreenPower;
         }
 
-        private void RoadElementModel_OnHitGreenPower(IGreenPowerObject obj)
+        private void RoadElementModel_OnHitGreenPower(IGreenPowerObject greenPowerObject)
         {
             GALDETROLog.Log("Hit green power");
         }

@@ -11,7 +11,7 @@ namespace GALDETRO.Test
         {
             // Needs a RoadElementDesign on the same GameObject; the data is taken relative to
             // Vector2.zero.
-            RoadElementDataCommon re = GetComponent<RoadElementDesign>().EncapsulatedClass.GetRoadElementData(Vector2.zero);
+            RoadElementDataCommon roadElementData = GetComponent<RoadElementDesign>().EncapsulatedClass.GetRoadElementData(Vector2.zero);
         }
     }
 }
