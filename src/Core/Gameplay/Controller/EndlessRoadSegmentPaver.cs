@@ -56,20 +56,20 @@ namespace GALDETRO.Core.Gameplay.Controller
                     return null;
                 }
 
-                int nextIndex;
+                int nextId;
                 // Once the preloaded list is exhausted, segments are drawn at random from the
                 // level's ids instead.
                 if (currentPreloadedPosition >= preloadedIds.Count)
                 {
-                    nextIndex = roadSegmentIds[Random.Range(0, roadSegmentIds.Count)];
+                    nextId = roadSegmentIds[Random.Range(0, roadSegmentIds.Count)];
                 }
                 else
                 {
-                    nextIndex = preloadedIds[currentPreloadedPosition];
+                    nextId = preloadedIds[currentPreloadedPosition];
                     currentPreloadedPosition++;
                 }
 
-                var nextData = RoadSegmentDataManager.GetRoadSegmentData(nextIndex);
+                var nextData = RoadSegmentDataManager.GetRoadSegmentData(nextId);
                 spawnedLength += nextData.Length;
                 return nextData;
             }
