@@ -65,7 +65,7 @@ namespace GALDETRO.Core.Gameplay.Skill
             ActivateModifer activateModifer = new ActivateModifer(duration);
 
             // Saved so a cancelled activation puts the phase back.
-            var audit_prePhase = currentPhase;
+            var previousPhase = currentPhase;
 
             switch (currentPhase)
             {
@@ -84,7 +84,7 @@ namespace GALDETRO.Core.Gameplay.Skill
 
             if (activateModifer.cancel)
             {
-                currentPhase = audit_prePhase;
+                currentPhase = previousPhase;
                 return;
             }
 
