@@ -40,7 +40,7 @@ namespace GALDETRO.Core.Gameplay
             {
                 // The first request for a prefab makes and caches one copy. Later requests reuse
                 // that copy.
-                effectTransform=(RectTransform)Instantiate(rectTrasnform);
+                effectTransform=Instantiate(rectTrasnform);
                 effectTransform.SetParent(lensEffectTransform,false);
                 rectransformsDictionary.Add(referenceID,effectTransform);
                 effectTransform.gameObject.SetActive(false);
