@@ -46,8 +46,7 @@ namespace GALDETRO.Core.Gameplay
 
         private void BuildPowerupDurations()
         {
-            IPowerupDurationBuilder premitiveDurationBuilder = new PowerupDurationBuilder();
-            powerupDurations = premitiveDurationBuilder.GetDurations();
+            powerupDurations = new PowerupDurationBuilder().GetDurations();
 
             isPowerupDurationsBuilt = true;
         }

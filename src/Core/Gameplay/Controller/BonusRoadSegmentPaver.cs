@@ -85,8 +85,7 @@ namespace GALDETRO.Core.Gameplay.Controller
             // The int overload of Random.Range excludes the upper bound, so every group can be
             // picked; an empty group list makes the indexer throw.
             var randomIndex = Random.Range(0, bonusRoadSegmentDefinition.BonusGroups.Count);
-            var bonusGroup = bonusRoadSegmentDefinition.BonusGroups[randomIndex];
-            return bonusGroup;
+            return bonusRoadSegmentDefinition.BonusGroups[randomIndex];
         }
         #region Monobehaviour callbacks
         public void Awake()

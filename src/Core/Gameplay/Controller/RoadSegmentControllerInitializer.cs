@@ -26,8 +26,7 @@ namespace GALDETRO.Core.Gameplay.Controller
 
         void LoadRoadSegmentControllerToPool()
         {
-            var roadSegmentService = MonoBehaviourSingleton<IGameplayEntry>.Instance.Service.RoadSegment;
-            var roadSegmentPool = roadSegmentService.Pool;
+            var roadSegmentPool = MonoBehaviourSingleton<IGameplayEntry>.Instance.Service.RoadSegment.Pool;
 
             // The prefab is instantiated so the pooled prototype is a scene copy and not the asset
             // itself.

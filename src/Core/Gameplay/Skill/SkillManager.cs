@@ -39,8 +39,7 @@ namespace GALDETRO.Core.Gameplay.Skill
 
         public ISkill[] GetAllInstantiatedSkills()
         {
-            List<ISkill> skillList = new List<ISkill>(skillsDictionary.Values);
-            return skillList.ToArray();
+            return new List<ISkill>(skillsDictionary.Values).ToArray();
         }
 
         public void Update()
