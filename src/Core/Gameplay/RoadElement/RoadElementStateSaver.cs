@@ -13,7 +13,7 @@ namespace GALDETRO.Core.Gameplay.RoadElement
 
         public override void OnRoadElementClone(IRoadElementModel originalRoadElementModel, IRoadElementController originalRoadElementController)
         {
-            GetListeners();
+            GetResetables();
             // Saved before any data is applied, so the snapshot is the freshly cloned state.
             SaveState();
 
@@ -22,7 +22,7 @@ namespace GALDETRO.Core.Gameplay.RoadElement
 
        
 
-        private void GetListeners()
+        private void GetResetables()
         {
             resetables = GetComponentsInChildren<IResetableObject>(includeInactive: true);
         }
