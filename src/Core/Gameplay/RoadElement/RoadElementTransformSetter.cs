@@ -29,14 +29,14 @@ namespace GALDETRO.Core.Gameplay.RoadElement
         private void RoadElementModel_OnApplyData(RoadElementDataCommon roadElementDataCommon, IRoadSegmentModel roadSegmentModel)
         {
             RoadElementTransform roadElementTransform = roadElementDataCommon.RoadElementTransform;
-            Vector2 zeroPosition = Vector2.zero;
+            Vector2 roadSegmentPosition = Vector2.zero;
             // The model stores the new segment before raising OnApplyData, so this reads the
             // current segment. Without a segment, the position is taken relative to the origin.
             if (this.RoadElementModel.RoadSegmentModel != null)
             {
-                zeroPosition = this.RoadElementModel.RoadSegmentModel.Position;
+                roadSegmentPosition = this.RoadElementModel.RoadSegmentModel.Position;
             }
-            RoadElementHelper.RoadElementTransformToUnityTransform(roadElementTransform, roadElementUnityTransform, zeroPosition, positionModifier);
+            RoadElementHelper.RoadElementTransformToUnityTransform(roadElementTransform, roadElementUnityTransform, roadSegmentPosition, positionModifier);
         }
 
 
