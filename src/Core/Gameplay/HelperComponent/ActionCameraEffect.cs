@@ -46,14 +46,12 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
 			float z = this.zTranslationCurve.Evaluate(progress);
 			float widthAddtion = this.additionalWidthCurve.Evaluate(progress);
 
-			CameraEffectState result = new CameraEffectState()
+			return new CameraEffectState()
 			{
 				WidthAddition = widthAddtion,
 				PositionTranslation = new Vector3(x, y, z),
 				WidthMultiplier = 1.0f,
 			};
-
-			return result;
 		}
 
 		[ContextMenu("Apply")]

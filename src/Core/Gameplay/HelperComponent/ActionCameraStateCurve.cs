@@ -27,13 +27,11 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
 			var translationY = this.yTranslationCurve.Evaluate(time);
 			var translationZ = this.zTranslationCurve.Evaluate(time);
 
-			var result = new CameraState()
+			return new CameraState()
 			{
 				Width = widthAddition,
 				Position = new Vector3(translationX, translationY, translationZ),
 			};
-
-			return result;
 		}
 	}
 }

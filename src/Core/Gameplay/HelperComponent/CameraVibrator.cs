@@ -18,14 +18,12 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
 			// A fresh random offset within magnitude every frame; z stays zero since
 			// insideUnitCircle is 2D.
 			Vector3 position = UnityEngine.Random.insideUnitCircle * this.magnitude;
-			var state = new CameraEffectState()
+			return new CameraEffectState()
 			{
 				WidthAddition = 0.0f,
 				WidthMultiplier = 1.0f,
 				PositionTranslation = position,
 			};
-
-			return state;
 		}
 
 		public void Vibrate()

@@ -56,12 +56,10 @@ namespace GALDETRO.Core.Gameplay.HelperComponent
 		/// </summary>
 		private DamageToPlayer GetDamage()
 		{
-			var result = new DamageToPlayer()
+			return new DamageToPlayer()
 			{
 				DamgeKind = this.damageKind,
 			};
-
-			return result;
 		}
 
 		private void RoadElementModel_OnHitPlayer()
