@@ -14,24 +14,24 @@ namespace GALDETRO.Core.MainMenu
 		{
 			// Subscriptions are never removed, so this object has to live as long as the player
 			// data.
-			PlayerDataManager.Instance.PetProgress.Data.UnlockedNewObject += Data_UnlockedNewObject;
-			PlayerDataManager.Instance.CapeProgress.Data.UnlockedNewObject += Data_UnlockedNewObject1;
-			PlayerDataManager.Instance.WeaponProgress.Data.UnlockedNewObject += Data_UnlockedNewObject2;
+			PlayerDataManager.Instance.PetProgress.Data.UnlockedNewObject += PetProgress_UnlockedNewObject;
+			PlayerDataManager.Instance.CapeProgress.Data.UnlockedNewObject += CapeProgress_UnlockedNewObject;
+			PlayerDataManager.Instance.WeaponProgress.Data.UnlockedNewObject += WeaponProgress_UnlockedNewObject;
 		}
 
-		void Data_UnlockedNewObject2 (PlayerOwnedObject obj)
+		void WeaponProgress_UnlockedNewObject (PlayerOwnedObject unlockedObject)
 		{
 			// Every unlock adds 1 to the criterion value, whatever the object is.
 			MonoBehaviourSingleton<ApplicationEntry>.Instance.Service.QuestUpdater.UpdateCriterionValue(QuestCriterion.GetEquiqments , 1, true);
 
 		}
 
-		void Data_UnlockedNewObject1 (PlayerOwnedObject obj)
+		void CapeProgress_UnlockedNewObject (PlayerOwnedObject unlockedObject)
 		{
 			MonoBehaviourSingleton<ApplicationEntry>.Instance.Service.QuestUpdater.UpdateCriterionValue(QuestCriterion.GetEquiqments , 1, true);
 		}
 
-		void Data_UnlockedNewObject (PlayerOwnedObject obj)
+		void PetProgress_UnlockedNewObject (PlayerOwnedObject unlockedObject)
 		{
 			MonoBehaviourSingleton<ApplicationEntry>.Instance.Service.QuestUpdater.UpdateCriterionValue(QuestCriterion.GetPet , 1, true);
 		}
