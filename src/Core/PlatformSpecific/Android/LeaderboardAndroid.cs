@@ -65,15 +65,15 @@ namespace GALDETRO.Core.PlatformSpecific.Android
             GooglePlayConnection.Instance.Connect();
         }
 
-        private void GooglePlayConnection_ActionConnectionStateChanged(GPConnectionState obj)
+        private void GooglePlayConnection_ActionConnectionStateChanged(GPConnectionState state)
         {
-            if (obj == GPConnectionState.STATE_DISCONNECTED)
+            if (state == GPConnectionState.STATE_DISCONNECTED)
             {
                 connectedCallback = null;
             }
         }
 
-        private void GooglePlayConnection_ActionConnectionResultReceived(GooglePlayConnectionResult obj)
+        private void GooglePlayConnection_ActionConnectionResultReceived(GooglePlayConnectionResult result)
         {
             GooglePlayConnection.ActionConnectionResultReceived -= GooglePlayConnection_ActionConnectionResultReceived;
         }
