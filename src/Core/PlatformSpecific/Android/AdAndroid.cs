@@ -35,13 +35,13 @@ namespace GALDETRO.Core.PlatformSpecific.Android
 
         public void ShowOfferVideo(OfferVideoCallback offerVideoCallback)
         {
-            ShowOptions so = new ShowOptions();
-            so.resultCallback = (showResult) =>
+            ShowOptions options = new ShowOptions();
+            options.resultCallback = (showResult) =>
             {
                 offerVideoCallback(showResult == ShowResult.Finished);
             };
 
-            Advertisement.Show(null, so);
+            Advertisement.Show(null, options);
         }
 
         public void Awake()
