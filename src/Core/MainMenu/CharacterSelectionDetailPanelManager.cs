@@ -37,8 +37,8 @@ namespace GALDETRO.Core.MainMenu
 			characterDescriptionDisplayer.SetContentForCharacter(characterId);
 			characterLevelDisplayer.SetContentForCharacter(characterId);
 
-			foreach (var desc in powerupDisplay) {
-				desc.SetContentForCharacter(characterId);
+			foreach (var durationDisplayer in powerupDisplay) {
+				durationDisplayer.SetContentForCharacter(characterId);
 			}
 		}
 		
