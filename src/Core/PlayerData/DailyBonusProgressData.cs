@@ -41,9 +41,9 @@ namespace GALDETRO.Core.PlayerData
             }
             else
             {
-                int subDay = Mathf.Abs((currentDate - lastDate).Days);
+                int daysBetween = Mathf.Abs((currentDate - lastDate).Days);
 
-                if (subDay > 1)
+                if (daysBetween > 1)
                 {
                     LastDayNumber = 0;
                 }
