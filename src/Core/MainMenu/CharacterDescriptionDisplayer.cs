@@ -26,17 +26,17 @@ namespace GALDETRO.Core.MainMenu
 
 		public void SetContentForCharacter (int characterId)
 		{
-			var characterLevel = CharactersManager.Instance.GetPrototype(characterId).Levels;
+			var characterLevels = CharactersManager.Instance.GetPrototype(characterId).Levels;
 
 			// A character the player does not own is treated as level 0.
 			var levelId = PlayerDataManager.Instance.CharacterProgress.Data.GetPlayerFakedOwnedObject(characterId, new PlayerOwnedObject(){ ObjectLevel = 0 }).ObjectLevel;
-			var currentLevel = characterLevel.GetLevelInfo(levelId);
+			var currentLevel = characterLevels.GetLevelInfo(levelId);
 
 			CharacterLevelInfo? nextLevelWrapper = null;
 			// Levels count from zero, so the last level is LevelsCount - 1 and has no next level.
-			if (levelId < characterLevel.LevelsCount -1)
+			if (levelId < characterLevels.LevelsCount -1)
 			{
-				nextLevelWrapper = characterLevel.GetLevelInfo(levelId+1);
+				nextLevelWrapper = characterLevels.GetLevelInfo(levelId+1);
 			}
 
 			Text.text = GetDetailText(currentLevel, nextLevelWrapper);

@@ -12,7 +12,7 @@ namespace GALDETRO.Core.MainMenu
 	{
 		public void SetContentForCharacter (int characterId)
 		{
-			var characterLevel = CharactersManager.Instance.GetPrototype(characterId).Levels;
+			var characterLevels = CharactersManager.Instance.GetPrototype(characterId).Levels;
 			PlayerOwnedObject currentCharacterInfo;
 			int level = 1;
 			if (PlayerDataManager.Instance.CharacterProgress.Data.TryGetPlayerOwnedObject(characterId, out currentCharacterInfo))
@@ -21,7 +21,7 @@ namespace GALDETRO.Core.MainMenu
 				level = currentCharacterInfo.ObjectLevel + 1;
 			}
 
-			Text.text = string.Format("Level: {0}/{1}", level, characterLevel.LevelsCount);
+			Text.text = string.Format("Level: {0}/{1}", level, characterLevels.LevelsCount);
 		}
 
 		protected override void SetContent ()

@@ -30,10 +30,10 @@ namespace GALDETRO.Core.MainMenu
 
 		public void SetContentForCharacter (int characterId)
 		{
-			var characterLevel = CharactersManager.Instance.GetPrototype(characterId).Levels;
+			var characterLevels = CharactersManager.Instance.GetPrototype(characterId).Levels;
 
 			var levelId = PlayerDataManager.Instance.CharacterProgress.Data.GetPlayerFakedOwnedObject(characterId, new PlayerOwnedObject(){ ObjectLevel = 0 }).ObjectLevel;
-			var duration = characterLevel.GetLevelInfo(levelId).GetPowerupBuffValue(buffProperty);
+			var duration = characterLevels.GetLevelInfo(levelId).GetPowerupBuffValue(buffProperty);
 
 			textValue.text = string.Format("{0:0.00}s", duration);
 
