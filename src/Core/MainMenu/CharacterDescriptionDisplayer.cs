@@ -58,14 +58,14 @@ namespace GALDETRO.Core.MainMenu
 			var nextLevel = nextLevelWrapper.Value;
 
 			// Shows the gain, not the total. Going from 5% to 7.5% shows +2.50%.
-			var gearBonusBonus = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalCoinsBonus) * 100 - currentGearBonus;
-			var scoreBonusBonus = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalScoreBonus) * 100 - currentScoreBonus;
+			var gearBonusGain = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalCoinsBonus) * 100 - currentGearBonus;
+			var scoreBonusGain = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalScoreBonus) * 100 - currentScoreBonus;
 
 			string powerupName;
-			float powerupValue;
-			currentLevel.FindIncreasingPowerup(nextLevel, out powerupName, out powerupValue);
+			float powerupIncrease;
+			currentLevel.FindIncreasingPowerup(nextLevel, out powerupName, out powerupIncrease);
 
-			result += string.Format(nextLevelText,  gearBonusBonus, scoreBonusBonus, powerupName, powerupValue);
+			result += string.Format(nextLevelText,  gearBonusGain, scoreBonusGain, powerupName, powerupIncrease);
 			return result;
 		}
 
