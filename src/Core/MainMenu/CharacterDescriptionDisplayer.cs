@@ -26,17 +26,17 @@ namespace GALDETRO.Core.MainMenu
 
 		public void SetContentForCharacter (int characterId)
 		{
-			var characterLevel = CharactersManager.Instance.GetPrototype(characterId).Levels;
+			var characterLevels = CharactersManager.Instance.GetPrototype(characterId).Levels;
 
 			// A character the player does not own is treated as level 0.
 			var levelId = PlayerDataManager.Instance.CharacterProgress.Data.GetPlayerFakedOwnedObject(characterId, new PlayerOwnedObject(){ ObjectLevel = 0 }).ObjectLevel;
-			var currentLevel = characterLevel.GetLevelInfo(levelId);
+			var currentLevel = characterLevels.GetLevelInfo(levelId);
 
 			CharacterLevelInfo? nextLevelWrapper = null;
 			// Levels count from zero, so the last level is LevelsCount - 1 and has no next level.
-			if (levelId < characterLevel.LevelsCount -1)
+			if (levelId < characterLevels.LevelsCount -1)
 			{
-				nextLevelWrapper = characterLevel.GetLevelInfo(levelId+1);
+				nextLevelWrapper = characterLevels.GetLevelInfo(levelId+1);
 			}
 
 			Text.text = GetDetailText(currentLevel, nextLevelWrapper);
@@ -58,14 +58,14 @@ namespace GALDETRO.Core.MainMenu
 			var nextLevel = nextLevelWrapper.Value;
 
 			// Shows the gain, not the total. Going from 5% to 7.5% shows +2.50%.
-			var gearBonusBonus = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalCoinsBonus) * 100 - currentGearBonus;
-			var scoreBonusBonus = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalScoreBonus) * 100 - currentScoreBonus;
+			var gearBonusGain = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalCoinsBonus) * 100 - currentGearBonus;
+			var scoreBonusGain = nextLevel.GetNotPowerupBuffValue(BuffProperty.FinalScoreBonus) * 100 - currentScoreBonus;
 
 			string powerupName;
-			float powerupValue;
-			currentLevel.FindIncreasingPowerup(nextLevel, out powerupName, out powerupValue);
+			float powerupIncrease;
+			currentLevel.FindIncreasingPowerup(nextLevel, out powerupName, out powerupIncrease);
 
-			result += string.Format(nextLevelText,  gearBonusBonus, scoreBonusBonus, powerupName, powerupValue);
+			result += string.Format(nextLevelText,  gearBonusGain, scoreBonusGain, powerupName, powerupIncrease);
 			return result;
 		}
 
